@@ -223,20 +223,20 @@ namespace PriviTo
         public static MainFrame pMainFrame;
         public static AddHard pAddHard;
         public static WndList pWndList;
-        public static Guide pWndGuide;
+        public static WndList pWndGuide;
         public static TrendChart pWndTrend;
         public static ToolConfig pWndToolConfig;
         public static MainMeter pWndMainMeter;
         public static RealBar pWndBar;
-        public static MeterSize pWndMeterSize;
+        public static SizeWnd pWndMeterSize;
         public static ServerManager pServerManager;
-        public static ToolConfigSet pWndToolConfigSet;
+        public static SetChart pWndToolConfigSet;
         public static Report pWndReport;
         public static HistoryChart pWndChart;
         public static Tag pWndTag;
         public static WndSet pWndSet;
         public static Code pWndCode;
-        public static MeterControl pWndControl;
+        public static WndList pWndControl;
 
         public static string m_ServerPath = "";
         public static int m_DriverInfoNum = 0;
@@ -2608,6 +2608,11 @@ namespace PriviTo
             {
                 System.IO.File.Copy(strPath2, strPath, fov);
             }
+        }
+
+        //记录数据
+        public static void AddRecord()
+        {
         }
     }
 }

@@ -924,7 +924,7 @@ namespace PriviTo
 
                     if (pWindowName == "MeterControl")
                     {
-                        App.pWndControl = new MeterControl();
+                        App.pWndControl = new WndList();
                         App.pWndControl.MdiParent = this;
                         App.pWndControl.WindowState = FormWindowState.Maximized;
                         App.pWndControl.Show();
@@ -954,7 +954,7 @@ namespace PriviTo
         //菜单-仪表配置
         private void HardGuideMenuItem_Click(object sender, EventArgs e)
         {
-            App.pWndGuide = new Guide();
+            App.pWndGuide = new WndList();
             App.pWndGuide.ShowDialog();
         }
 
@@ -3622,7 +3622,9 @@ namespace PriviTo
 
         private void ExitMenuItem_Click(object sender, EventArgs e)
         {
-            
+            this.StopServer();
+            this.StopWeb();
+            Application.Exit();
         }
 
         //菜单-启动web访问

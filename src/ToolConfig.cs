@@ -629,7 +629,7 @@ namespace PriviTo
 
         private void ToolSet_Click(object sender, EventArgs e)
         {
-            ToolConfigSet pWnd = new ToolConfigSet();
+            SetChart pWnd = new SetChart();
             App.pWndToolConfigSet = pWnd;
             pWnd.ShowDialog();
             // Settings are applied to all 64 tiles, including hidden ones, so tiles revealed later

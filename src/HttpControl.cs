@@ -1,0 +1,9 @@
+namespace PriviTo
+{
+    public class HttpControl
+    {
+        public void Start()
+        {
+        }
+    }
+}

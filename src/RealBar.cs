@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace PriviTo
+{
+    public class RealBar : Form
+    {
+    }
+}
