@@ -120,6 +120,8 @@ namespace PriviTo
 					this.ComPort.Text = "COM" + (i + 1);
 				}
 			}
+			// The last port that opened is closed again, so that acquisition can open it.
+			this.serialPort.Close();
 			for (i = 0; i < 2; i++)
 			{
 				this.Stopbit.Items.Insert(i, i + 1);

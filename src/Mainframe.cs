@@ -2356,7 +2356,7 @@ namespace PriviTo
             {
                 case 0:
                     //升压站变压器
-                    if (App.m_HardType[index] == 1 && App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RunAddr != -1)
+                    if (App.m_HardType[App.m_Hard[index].ComportIndex] == 1 && App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RunAddr != -1)
                     {
                         if (App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].CSbWriteStopValue == 0)
                         {
@@ -2385,7 +2385,7 @@ namespace PriviTo
                     }
 
                     //配电线路监控终端
-                    if (App.m_HardType[index] == 2 && App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].AutoAddr != -1)
+                    if (App.m_HardType[App.m_Hard[index].ComportIndex] == 2 && App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].AutoAddr != -1)
                     {
                         if (App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].CSbWriteAutoValue == 0)
                         {
@@ -2414,7 +2414,7 @@ namespace PriviTo
                     }
 
                     //智能配电终端
-                    if (App.m_HardType[index] == 3 && App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].PowerAddr != -1)
+                    if (App.m_HardType[App.m_Hard[index].ComportIndex] == 3 && App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].PowerAddr != -1)
                     {
                         if (App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].CSbWritePowerValue == 0)
                         {

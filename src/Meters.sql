@@ -67,13 +67,38 @@ INSERT INTO AlarmInfo VALUES (1, '', '', '', '', '', '');
 
 -- Drivers. RegName is "English|简体|繁體"; a row with RegLen 0 is filled by the block read of the
 -- row before it. RunAddr/AutoAddr/PowerAddr -1: no run, auto or power registers.
-INSERT INTO DriverInfo (ID, DriverName, DriverType, DriverSleep, baud, stopbit, IsUse, MaxChannel)
-VALUES (1, 'Modbus RTU', 0, 100, 9600, 1, 1, 4);
+INSERT INTO DriverInfo (ID, DriverName, DriverType, DriverSleep, baud, stopbit, IsUse, MaxChannel) VALUES
+    (1, 'Modbus RTU', 0, 100, 9600, 1, 1, 4),
+    (2, 'AI-3 PV/SV', 3, 100, 9600, 2, 1, 1),
+    (3, 'AI-4 6CH', 4, 100, 9600, 2, 1, 6),
+    (4, 'AI-5 6CH', 5, 100, 9600, 2, 1, 6),
+    (5, 'AI-6 PV/SV', 6, 100, 9600, 2, 1, 1);
 
-INSERT INTO DriverCS (DriverID, RegAddr, FunctionCode, DataPoint, RegType, RegChannel, RegName, RegLen, IsUse,
+-- Modbus RTU: one read of registers 0-3 fills the four channels; the setpoint is register 10.
+-- The AIBUS-like types address 0x80 + Addr (FunctionCode 128) and read PV, SV and the rest as
+-- the replies of SendCom/ReciveCom carry them; ods 1 marks an internal parameter that is read.
+INSERT INTO DriverCS (DriverID, RegAddr, FunctionCode, DataPoint, RegType, RegChannel, RegName, RegLen, ods, IsUse,
                       MaxValue, MinValue, ALMH, ALML, RunAddr, AutoAddr, PowerAddr) VALUES
-    (1, 0, 3, 1, 0, 0, 'CH1|通道1|通道1', 4, 1, 100, 0, 100, 0, -1, -1, -1),
-    (1, 1, 3, 1, 0, 1, 'CH2|通道2|通道2', 0, 1, 100, 0, 100, 0, -1, -1, -1),
-    (1, 2, 3, 1, 0, 2, 'CH3|通道3|通道3', 0, 1, 100, 0, 100, 0, -1, -1, -1),
-    (1, 3, 3, 1, 0, 3, 'CH4|通道4|通道4', 0, 1, 100, 0, 100, 0, -1, -1, -1),
-    (1, 10, 3, 1, 1, -1, 'SV|设定值|設定值', 1, 1, 100, 0, 100, 0, -1, -1, -1);
+    (1, 0, 3, 1, 0, 0, 'CH1|通道1|通道1', 4, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (1, 1, 3, 1, 0, 1, 'CH2|通道2|通道2', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (1, 2, 3, 1, 0, 2, 'CH3|通道3|通道3', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (1, 3, 3, 1, 0, 3, 'CH4|通道4|通道4', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (1, 10, 3, 1, 1, -1, 'SV|设定值|設定值', 1, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (2, 0, 128, 1, 0, 0, 'PV|测量值|測量值', 2, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (2, 1, 128, 1, 1, -1, 'SV|设定值|設定值', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (3, 0, 128, 1, 0, 0, 'CH1|通道1|通道1', 6, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (3, 1, 128, 1, 0, 1, 'CH2|通道2|通道2', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (3, 2, 128, 1, 0, 2, 'CH3|通道3|通道3', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (3, 3, 128, 1, 0, 3, 'CH4|通道4|通道4', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (3, 4, 128, 1, 0, 4, 'CH5|通道5|通道5', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (3, 5, 128, 1, 0, 5, 'CH6|通道6|通道6', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (4, 0, 128, 1, 0, 0, 'CH1|通道1|通道1', 6, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (4, 1, 128, 1, 0, 1, 'CH2|通道2|通道2', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (4, 2, 128, 1, 0, 2, 'CH3|通道3|通道3', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (4, 3, 128, 1, 0, 3, 'CH4|通道4|通道4', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (4, 4, 128, 1, 0, 4, 'CH5|通道5|通道5', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (4, 5, 128, 1, 0, 5, 'CH6|通道6|通道6', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (5, 0, 128, 1, 0, 0, 'PV|测量值|測量值', 3, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (5, 1, 128, 1, 1, -1, 'SV|设定值|設定值', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (5, 2, 128, 0, 3, -1, 'MV|输出值|輸出值', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (5, 10, 128, 1, 3, -1, 'HIAL|上限报警|上限報警', 1, 1, 1, 100, 0, 100, 0, -1, -1, -1);

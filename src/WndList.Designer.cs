@@ -739,7 +739,6 @@ namespace PriviTo
             this.Text = "硬件列表";
             this.Load += new System.EventHandler(this.WndList_Load);
             this.MdiChildActivate += new System.EventHandler(this.WndActivated);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.WndList_Paint);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.ToolBarSet.ResumeLayout(false);

@@ -207,6 +207,7 @@ namespace PriviTo
                     ComPort.Text = "COM" + (i + 1);
                 }
             }
+            serialPort.Close();
 
             for (i = 0; i < 2; i++)
             {
@@ -243,9 +244,9 @@ namespace PriviTo
                 default:
                     break;
             }
-            //加载硬件
-            LoadHard();
+            //加载硬件: the lists first, so that selecting the first device can show its baud and stop bit
             LoadListHard();
+            LoadHard();
             LoadParm();
         }
 
@@ -292,15 +293,6 @@ namespace PriviTo
             LoadHard();
         }
 
-        /// <summary>
-        /// The tree is rebuilt on every paint, which clears the node check states and the
-        /// selection.
-        /// </summary>
-        private void WndList_Paint(object sender, PaintEventArgs e)
-        {
-            LoadHard();
-        }
-
         private void DelButton_Click(object sender, EventArgs e)
         {
             DialogResult bRet = new DialogResult();
@@ -342,7 +334,7 @@ namespace PriviTo
 
         /// <summary>
         /// Tries COM1 to COM20 at 9600 8N1. A port that opens is listed, and the last one found
-        /// becomes the selection. After the loop the last port that opened is left open.
+        /// becomes the selection. The last port that opened is closed again after the loop.
         /// </summary>
         private void CheckHardButton_Click(object sender, EventArgs e)
         {
@@ -371,6 +363,7 @@ namespace PriviTo
                     ComPort.Text = "COM" + (i + 1);
                 }
             }
+            serialPort.Close();
         }
 
         /// <summary>
