@@ -174,7 +174,7 @@ namespace PriviTo {
             this.MetersFrame.TabIndex = 5;
             this.MetersFrame.LocationChanged += new System.EventHandler(this.OnSize);
             this.MetersFrame.Paint += new System.Windows.Forms.PaintEventHandler(this.MetersFrame_Paint);
-            this.MetersFrame.MouseLeave += new System.EventHandler(this.OnMouseStay);
+            this.MetersFrame.MouseLeave += new System.EventHandler(this.OnMouseLeave);
             this.MetersFrame.Resize += new System.EventHandler(this.OnSize);
             // 
             // TimerMain
@@ -373,11 +373,11 @@ namespace PriviTo {
                 nums[0] = 7; nums[1] = 4; return nums;
             } else if (MaxChannel > 21) {
                 nums[0] = 6; nums[1] = 4; return nums;
-            } else if (MaxChannel > 16) {
-                nums[0] = 5; nums[1] = 4; return nums;
+            } else if (MaxChannel == 21) {
+                nums[0] = 7; nums[1] = 3; return nums;
 
             } else if (MaxChannel > 16) {
-                nums[0] = 7; nums[1] = 3; return nums;
+                nums[0] = 5; nums[1] = 4; return nums;
             } else if (MaxChannel == 15) {
                 nums[0] = 5; nums[1] = 3; return nums;
             } else if (MaxChannel > 12) {

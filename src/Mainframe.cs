@@ -3553,7 +3553,7 @@ namespace PriviTo
 
         private void MeterMenuItem_Click(object sender, EventArgs e)
         {
-
+            OpenChildFrom("MainMeter");
         }
 
         //菜单-实时趋势

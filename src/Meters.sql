@@ -50,11 +50,12 @@ CREATE TABLE AlarmInfo (ID INTEGER PRIMARY KEY, F1 TEXT, F2 TEXT, F3 TEXT, F4 TE
 
 CREATE TABLE PV (id INTEGER PRIMARY KEY, IsUse SMALLINT, HardIndex SMALLINT, CSIndex SMALLINT);
 
--- 150 unused device slots, named as App.ClearHard names a freed slot.
+-- 150 unused device slots, named as App.ClearHard names a freed slot; ErrorNum 10 as InitDataBase
+-- sets it, so nothing counts as read until a reply comes.
 WITH RECURSIVE n(i) AS (SELECT 0 UNION ALL SELECT i + 1 FROM n WHERE i < 149)
 INSERT INTO Hard (ID, HardName, Baud, Bit, StopBit, CrcBit, Comport, NetIp, NetPort, DriverType, DiverId, ErrorNum,
                   HardMaxChannel, IsUse, Addr)
-SELECT i + 1, 'Hard' || i, 9600, 8, 1, 0, '', '', 0, 0, 0, 0, 1, 0, 1 FROM n;
+SELECT i + 1, 'Hard' || i, 9600, 8, 1, 0, '', '', 0, 0, 0, 10, 1, 0, 1 FROM n;
 
 -- The defaults of App's fields; the colours are opaque ones, so that texts are visible.
 INSERT INTO SystemInfo VALUES (1, 0, 0, 80, 200, -16777216, -1, 12, 0, 0, 0, 5, -1, 10, 1, 140, 60,

@@ -25,6 +25,10 @@ namespace PriviTo
         private Button AddHardButton;
         private Panel CColor;
         private Label label7;
+        private Panel Fcolor;
+        private Label label5;
+        private Panel Bcolor;
+        private Label label6;
         public SetChart()
         {
             InitializeComponent();
@@ -39,6 +43,7 @@ namespace PriviTo
             {
                 c = colorDialog1.Color;
                 App.m_TextColor = c.ToArgb();
+                Fcolor.BackColor = Color.FromArgb(App.m_TextColor);
             }
         }
         /// <summary>
@@ -51,6 +56,7 @@ namespace PriviTo
             {
                 c = colorDialog1.Color;
                 App.m_BackColor = c.ToArgb();
+                Bcolor.BackColor = Color.FromArgb(App.m_BackColor);
             }
         }
         /// <summary>
@@ -78,6 +84,8 @@ namespace PriviTo
         private void ToolConfigSet_Load(object sender, EventArgs e)
         {
             CColor.BackColor = Color.FromArgb(App.CColor);
+            Fcolor.BackColor = Color.FromArgb(App.m_TextColor);
+            Bcolor.BackColor = Color.FromArgb(App.m_BackColor);
             MaxValue.Text = App.m_MaxValue.ToString();
             MinValue.Text = App.m_MinValue.ToString();
             if (App.m_AutoScaleSize == 0)
@@ -108,6 +116,8 @@ namespace PriviTo
                         Close.Text = "取消";
                         AddHardButton.Text = "确认";
                         label7.Text = "曲线背景";
+                        label5.Text = "文字颜色";
+                        label6.Text = "画面背景";
 
                         break;
                     }
@@ -122,6 +132,8 @@ namespace PriviTo
                         Close.Text = "取消";
                         AddHardButton.Text = "確認";
                         label7.Text = "曲線背景";
+                        label5.Text = "文字顏色";
+                        label6.Text = "畫面背景";
 
                         break;
                     }
@@ -136,6 +148,8 @@ namespace PriviTo
                         Close.Text = "Cancel";
                         AddHardButton.Text = "confirm";
                         label7.Text = "curve background";
+                        label5.Text = "text colour";
+                        label6.Text = "tile background";
 
                         break;
                     }
@@ -273,12 +287,16 @@ namespace PriviTo
             this.AddHardButton = new System.Windows.Forms.Button();
             this.CColor = new System.Windows.Forms.Panel();
             this.label7 = new System.Windows.Forms.Label();
+            this.Fcolor = new System.Windows.Forms.Panel();
+            this.label5 = new System.Windows.Forms.Label();
+            this.Bcolor = new System.Windows.Forms.Panel();
+            this.label6 = new System.Windows.Forms.Label();
             this.SuspendLayout();
             
             
             this.AutoChartColor.AutoSize = true;
             this.AutoChartColor.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.AutoChartColor.Location = new System.Drawing.Point(30, 199);
+            this.AutoChartColor.Location = new System.Drawing.Point(30, 255);
             this.AutoChartColor.Name = "AutoChartColor";
             this.AutoChartColor.Size = new System.Drawing.Size(96, 16);
             this.AutoChartColor.TabIndex = 52;
@@ -342,7 +360,7 @@ namespace PriviTo
             // 
             this.AusoScrollSize.AutoSize = true;
             this.AusoScrollSize.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.AusoScrollSize.Location = new System.Drawing.Point(149, 199);
+            this.AusoScrollSize.Location = new System.Drawing.Point(149, 255);
             this.AusoScrollSize.Name = "AusoScrollSize";
             this.AusoScrollSize.Size = new System.Drawing.Size(96, 16);
             this.AusoScrollSize.TabIndex = 41;
@@ -353,7 +371,7 @@ namespace PriviTo
             //Close
             // 
             this.Close.Image = global::PriviTo.Properties.Resources.Close;
-            this.Close.Location = new System.Drawing.Point(204, 236);
+            this.Close.Location = new System.Drawing.Point(204, 292);
             this.Close.Name = "Close";
             this.Close.Size = new System.Drawing.Size(120, 46);
             this.Close.TabIndex = 40;
@@ -367,7 +385,7 @@ namespace PriviTo
             // 
             this.AddHardButton.ForeColor = System.Drawing.Color.Black;
             this.AddHardButton.Image = global::PriviTo.Properties.Resources.Confirm;
-            this.AddHardButton.Location = new System.Drawing.Point(58, 236);
+            this.AddHardButton.Location = new System.Drawing.Point(58, 292);
             this.AddHardButton.Name = "AddHardButton";
             this.AddHardButton.Size = new System.Drawing.Size(120, 46);
             this.AddHardButton.TabIndex = 39;
@@ -395,10 +413,52 @@ namespace PriviTo
             this.label7.Size = new System.Drawing.Size(53, 12);
             this.label7.TabIndex = 53;
             this.label7.Text = "曲线背景";
+            // 
+            // Fcolor
+            // 
+            this.Fcolor.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.Fcolor.Location = new System.Drawing.Point(180, 170);
+            this.Fcolor.Name = "Fcolor";
+            this.Fcolor.Size = new System.Drawing.Size(129, 20);
+            this.Fcolor.TabIndex = 56;
+            this.Fcolor.Paint += new System.Windows.Forms.PaintEventHandler(this.Fcolor_Paint);
+            this.Fcolor.MouseClick += new System.Windows.Forms.MouseEventHandler(this.FcolorClick);
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(23, 176);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(53, 12);
+            this.label5.TabIndex = 55;
+            this.label5.Text = "文字颜色";
+            // 
+            // Bcolor
+            // 
+            this.Bcolor.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.Bcolor.Location = new System.Drawing.Point(180, 201);
+            this.Bcolor.Name = "Bcolor";
+            this.Bcolor.Size = new System.Drawing.Size(129, 20);
+            this.Bcolor.TabIndex = 58;
+            this.Bcolor.Paint += new System.Windows.Forms.PaintEventHandler(this.Bcolor_Paint);
+            this.Bcolor.MouseClick += new System.Windows.Forms.MouseEventHandler(this.BcolorClick);
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.Location = new System.Drawing.Point(23, 207);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(53, 12);
+            this.label6.TabIndex = 57;
+            this.label6.Text = "画面背景";
             
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(347, 320);
+            this.ClientSize = new System.Drawing.Size(347, 376);
+            this.Controls.Add(this.Fcolor);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.Bcolor);
+            this.Controls.Add(this.label6);
             this.Controls.Add(this.CColor);
             this.Controls.Add(this.label7);
             this.Controls.Add(this.AutoChartColor);

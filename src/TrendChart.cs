@@ -765,7 +765,7 @@ namespace PriviTo
             this.Controls.Add(this.ChartMain);
             this.Controls.Add(this.PannelM);
             this.Controls.Add(this.ToolBar);
-            this.Name = "TrendChart";
+            this.Name = "Trend";
             this.Text = "Trend";
             this.Load += new System.EventHandler(this.Trend_Load);
             this.ToolBar.ResumeLayout(false);

@@ -141,7 +141,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 top += f.Height + 2;
             }
             if (ChartAreas.Count == 0) return;
-            Axis ax = ChartAreas[0].AxisX, ay = ChartAreas[0].AxisY;
+            Axis ay = ChartAreas[0].AxisY;
             double xMin = double.MaxValue, xMax = double.MinValue, yMin = double.MaxValue, yMax = double.MinValue;
             foreach (Series s in Series)
             {
@@ -152,21 +152,26 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     yMin = Math.Min(yMin, p.YValue); yMax = Math.Max(yMax, p.YValue);
                 }
             }
-            if (!double.IsNaN(ay.Minimum)) yMin = ay.Minimum;
-            if (!double.IsNaN(ay.Maximum)) yMax = ay.Maximum;
+            // A set range is used when it is a range; otherwise the data's.
+            if (!double.IsNaN(ay.Minimum) && !double.IsNaN(ay.Maximum) && ay.Maximum > ay.Minimum) { yMin = ay.Minimum; yMax = ay.Maximum; }
             if (yMin > yMax) { yMin = 0; yMax = 1; }
-            if (yMax == yMin) yMax = yMin + 1;
+            if (yMax == yMin) { yMin -= 1; yMax += 1; }
             if (xMin > xMax) { xMin = 0; xMax = 1; }
             if (xMax == xMin) xMax = xMin + 1;
 
-            Rectangle plot = new Rectangle(60, top + 4, Math.Max(1, Width - 80), Math.Max(1, Height - top - 30));
             Brush text = new SolidBrush(ForeColor);
+            string top1 = yMax.ToString("0.##"), bottom1 = yMin.ToString("0.##"), first = XLabel(xMin), last = XLabel(xMax);
+            int left = Math.Min(Width / 4, (int)Math.Max(g.MeasureString(top1, Font).Width, g.MeasureString(bottom1, Font).Width) + 4);
+            bool xLabels = Height - top > 4 * Font.Height && 2 * g.MeasureString(last, Font).Width + 10 < Width - left;
+            Rectangle plot = new Rectangle(left, top + 4, Math.Max(1, Width - left - 8), Math.Max(1, Height - top - 8 - (xLabels ? Font.Height + 4 : 0)));
             g.DrawRectangle(Pens.Gray, plot);
-            g.DrawString(yMax.ToString("0.##"), Font, text, 2, plot.Top);
-            g.DrawString(yMin.ToString("0.##"), Font, text, 2, plot.Bottom - Font.Height);
-            g.DrawString(XLabel(xMin), Font, text, plot.Left, plot.Bottom + 4);
-            string last = XLabel(xMax);
-            g.DrawString(last, Font, text, plot.Right - g.MeasureString(last, Font).Width, plot.Bottom + 4);
+            g.DrawString(top1, Font, text, 2, plot.Top);
+            g.DrawString(bottom1, Font, text, 2, plot.Bottom - Font.Height);
+            if (xLabels)
+            {
+                g.DrawString(first, Font, text, plot.Left, plot.Bottom + 4);
+                g.DrawString(last, Font, text, plot.Right - g.MeasureString(last, Font).Width, plot.Bottom + 4);
+            }
 
             Color[] palette = { Color.Red, Color.Blue, Color.Green, Color.Orange, Color.Purple, Color.Teal };
             g.SetClip(plot);
