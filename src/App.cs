@@ -2059,13 +2059,14 @@ namespace PriviTo
         }
 
         /// <summary>
-        /// Copies Record.bda to backup&lt;seconds&gt;.bda, overwriting a file with the same name.
+        /// Copies the record file m_DBConn points to, Record&lt;day&gt;.bda, to
+        /// backup&lt;seconds&gt;Record&lt;day&gt;.bda, overwriting a file with the same name.
         /// </summary>
         private static void BackData()
         {
             String strPath;
-            strPath = m_exePath + "\\Record.bda";
-            String strPath2 = m_exePath + "\\backup" + GetCreatetime().ToString() + ".bda";
+            strPath = m_DBConn.Substring(m_DBConn.IndexOf("data source=") + 12);
+            String strPath2 = m_exePath + "\\backup" + GetCreatetime().ToString() + strPath.Substring(strPath.LastIndexOf('\\') + 1);
             bool fov = true;
             System.IO.File.Copy(strPath, strPath2, fov);
         }
@@ -2109,24 +2110,32 @@ namespace PriviTo
         }
 
         /// <summary>
-        /// Backs up Record.bda first, then deletes every row at or before time from the file that
-        /// m_DBConn currently points to.
+        /// For each day file Record&lt;day&gt;.bda up to time's day: backs it up, then deletes every row
+        /// at or before time from it.
         /// </summary>
         public static void DeleteData(int time)
         {
-            BackData();
+            foreach (string file in Directory.GetFiles(m_exePath, "Record?*.bda"))
+            {
+                int day;
+                if (!int.TryParse(Path.GetFileNameWithoutExtension(file).Substring(6), out day) || day > time / 1440 / 60 || !SetDataPath(day * 1440 * 60))
+                {
+                    continue;
+                }
+                BackData();
 
-            m_DBConnect = new OleDbConnection(m_DBConn);
-            m_DBConnect.Open();
-            OleDbCommand Command = new OleDbCommand();
+                m_DBConnect = new OleDbConnection(m_DBConn);
+                m_DBConnect.Open();
+                OleDbCommand Command = new OleDbCommand();
 
-            string sql = "delete * from [D1] where DataTime <= " + time;
+                string sql = "delete * from [D1] where DataTime <= " + time;
 
-            Command.CommandText = sql;
-            Command.Connection = m_DBConnect;
-            Command.ExecuteNonQuery();
+                Command.CommandText = sql;
+                Command.Connection = m_DBConnect;
+                Command.ExecuteNonQuery();
 
-            m_DBConnect.Close();
+                m_DBConnect.Close();
+            }
         }
 
         /// <summary>
@@ -2419,10 +2428,10 @@ namespace PriviTo
             DateTime time_start1;
             time_start1 = time_start;
             TotalD = 0;
-            // Steps one day (86400 s) at a time from t1 and opens each day's file that exists. For
-            // example, t2 - t1 = 200000 gives days 0, 1 and 2. Days whose file is missing are
+            // Steps one day (86400 s) at a time from t1 and opens each day's file that exists, from
+            // t1's day to t2's day: 23:50 to 00:10 reads both days. Days whose file is missing are
             // skipped without error.
-            while (TotalD <= (((t2 - t1) / 1440 / 60)))
+            while (TotalD <= t2 / 1440 / 60 - t1 / 1440 / 60)
             {
                 if (true == SetDataPath(t1 + TotalD * 1440 * 60))
                 {
@@ -2610,9 +2619,39 @@ namespace PriviTo
             }
         }
 
-        //记录数据
+        /// <summary>
+        /// 记录数据: one row of D1 in today's record file - DataTime, and for each device in use its
+        /// channel values joined with '|' in column TH(slot + 1), 30001 for a device in error as
+        /// AddRealValue writes it.
+        /// </summary>
         public static void AddRecord()
         {
+            SetDataPath();
+            OleDbCommand Command = new OleDbCommand();
+            string cols = "DataTime";
+            string marks = "?";
+            Command.Parameters.AddWithValue("@DataTime", GetCreatetime());
+            for (int i = 0; i < m_HardNum; i++)
+            {
+                if (m_Hard[i].IsUse == 1)
+                {
+                    string data = "";
+                    for (int j = 0; j < m_Hard[i].HardMaxChannel; j++)
+                    {
+                        float Val = (m_Hard[i].ErrorNum < 8) ? m_Hard[i].m_HardCS[j].CSValue : 30001.0f;
+                        data += (j == 0 ? "" : "|") + Val.ToString();
+                    }
+                    cols += ",TH" + (i + 1);
+                    marks += ",?";
+                    Command.Parameters.AddWithValue("@TH" + (i + 1), data);
+                }
+            }
+            m_DBConnect = new OleDbConnection(m_DBConn);
+            m_DBConnect.Open();
+            Command.CommandText = "insert into D1 (" + cols + ") values (" + marks + ")";
+            Command.Connection = m_DBConnect;
+            Command.ExecuteNonQuery();
+            m_DBConnect.Close();
         }
     }
 }
