@@ -1,8 +1,12 @@
-// Stand-in for the hardware at the far end of the serial lines: simulated instruments, and later
-// the GSM modem. It sits on the other end of a socat pty pair (socat pty,raw,echo=0,link=COM1
-// pty,raw,echo=0,link=/tmp/dev1) and answers the frames that MainFrame.SendCom writes.
+// Stand-in for the hardware at the far end of the serial lines: simulated instruments and the GSM
+// modem. It sits on the other end of a socat pty pair (socat pty,raw,echo=0,link=COM1
+// pty,raw,echo=0,link=/tmp/dev1) and answers what MainFrame writes.
 //
 //   Simulator.exe instrument <pty> <type>:<addr>[:<reg>=<value>,...] [more instruments on this line]
+//   Simulator.exe modem <pty>
+//
+// The modem answers AT, AT+CREG?, AT+CMGF=1 and AT+CMGS="number" (then the text up to Ctrl-Z) and
+// prints each SMS it is given.
 //
 // <type> is the DriverType: 0 Modbus RTU (function 3/4 reads, function 6 writes, CRC checked);
 // 3, 4, 5, 6 the AIBUS-like types (0x52 read and 0x43 write frames with their checksum, 0x10 read
@@ -115,6 +119,53 @@ namespace Simulator
         }
     }
 
+    class Modem
+    {
+        readonly List<byte> line = new List<byte>();
+        string number;
+        int sent;
+
+        /// <summary>Takes the bytes the program wrote; returns the modem's answers to them.</summary>
+        public byte[] Feed(byte[] data)
+        {
+            string reply = "";
+            foreach (byte b in data)
+            {
+                if (number != null)
+                {
+                    if (b != 0x1A)
+                    {
+                        line.Add(b);
+                        continue;
+                    }
+                    Console.WriteLine("SMS to {0}: {1}", number, System.Text.Encoding.ASCII.GetString(line.ToArray()).Trim());
+                    reply += "\r\n+CMGS: " + ++sent + "\r\n\r\nOK\r\n";
+                    number = null;
+                    line.Clear();
+                }
+                else if (b == '\r' || b == '\n')
+                {
+                    string cmd = System.Text.Encoding.ASCII.GetString(line.ToArray()).Trim();
+                    line.Clear();
+                    if (cmd.Length == 0) continue;
+                    if (cmd == "AT" || cmd == "AT+CMGF=1") reply += "\r\nOK\r\n";
+                    else if (cmd == "AT+CREG?") reply += "\r\n+CREG: 0,1\r\n\r\nOK\r\n";
+                    else if (cmd.StartsWith("AT+CMGS=\"") && cmd.EndsWith("\""))
+                    {
+                        number = cmd.Substring(9, cmd.Length - 10);
+                        reply += "\r\n> ";
+                    }
+                    else reply += "\r\nERROR\r\n";
+                }
+                else
+                {
+                    line.Add(b);
+                }
+            }
+            return reply.Length == 0 ? null : System.Text.Encoding.ASCII.GetBytes(reply);
+        }
+    }
+
     static class Program
     {
         static int Main(string[] args)
@@ -134,7 +185,13 @@ namespace Simulator
                 });
                 return 0;
             }
+            if (args.Length == 2 && args[0] == "modem")
+            {
+                Serve(args[1], new Modem().Feed);
+                return 0;
+            }
             Console.Error.WriteLine("usage: Simulator.exe instrument <pty> <type>:<addr>[:<reg>=<value>,...] ...");
+            Console.Error.WriteLine("       Simulator.exe modem <pty>");
             return 1;
         }
 

@@ -10,7 +10,7 @@ namespace PriviTo.Tests
         public void PollsSimulatedInstrumentsAndWritesASetpoint()
         {
             Fixture.Fresh();
-            Process[] line = Fixture.Line("COM1", "0:1:0=251,1=52,10=300", "3:2:0=456,1=500");
+            Process[] line = Fixture.Line("COM1", "instrument", "0:1:0=251,1=52,10=300", "3:2:0=456,1=500");
             try
             {
                 MainFrame main = new MainFrame();

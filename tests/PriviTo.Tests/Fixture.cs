@@ -91,17 +91,25 @@ namespace PriviTo.Tests
             return slot;
         }
 
+        /// <summary>What the stubs program printed, line by line.</summary>
+        public static readonly List<string> Printed = new List<string>();
+
         /// <summary>
         /// A socat pty pair whose program end is linked as port (e.g. COM1) in the current folder,
-        /// with the simulated instruments of the stubs program on the other end.
+        /// with the stubs program in the given mode (instrument specs, or "modem") on the other end.
         /// </summary>
-        public static Process[] Line(string port, params string[] instruments)
+        public static Process[] Line(string port, string mode, params string[] instruments)
         {
             string far = Path.Combine(Environment.CurrentDirectory, port + ".far");
             Process socat = Process.Start("socat", "pty,raw,echo=0,link=" + port + " pty,raw,echo=0,link=" + far);
             Wait(() => File.Exists(far) && File.Exists(port), 3000);
             string sim = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Simulator.exe");
-            Process simulator = Process.Start(new ProcessStartInfo("mono", sim + " instrument " + far + " " + string.Join(" ", instruments)) { UseShellExecute = false });
+            Process simulator = new Process { StartInfo = new ProcessStartInfo("mono", sim + " " + mode + " " + far + " " + string.Join(" ", instruments)) { UseShellExecute = false, RedirectStandardOutput = true } };
+            Printed.Clear();
+            simulator.OutputDataReceived += (o, e) => { if (e.Data != null) lock (Printed) Printed.Add(e.Data); };
+            simulator.Start();
+            simulator.BeginOutputReadLine();
+            Wait(() => { lock (Printed) return Printed.Count > 0; }, 5000);
             return new[] { simulator, socat };
         }
 
