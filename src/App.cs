@@ -2045,13 +2045,13 @@ namespace PriviTo
         }
 
         /// <summary>
-        /// Writes str to web\web.js starting at offset 0 of the existing file.
+        /// Writes str to web\web.js, replacing what the file held.
         /// </summary>
         public static void WriteRealHtml(string str)
         {
             String strPath;
             strPath = m_exePath + "\\web\\web.js";
-            FileStream fStream = new FileStream(strPath, FileMode.OpenOrCreate);
+            FileStream fStream = new FileStream(strPath, FileMode.Create);
             byte[] buffer = Encoding.Default.GetBytes(str.ToString());
             fStream.Write(buffer, 0, buffer.Length);
             fStream.Flush();

@@ -4,9 +4,11 @@
 //
 //   Simulator.exe instrument <pty> <type>:<addr>[:<reg>=<value>,...] [more instruments on this line]
 //   Simulator.exe modem <pty>
+//   Simulator.exe portal <port>
 //
 // The modem answers AT, AT+CREG?, AT+CMGF=1 and AT+CMGS="number" (then the text up to Ctrl-Z) and
-// prints each SMS it is given.
+// prints each SMS it is given. The portal is the web server the program uploads its live values to:
+// pointed to by http_proxy, it prints the Name and Url values of each request it receives.
 //
 // <type> is the DriverType: 0 Modbus RTU (function 3/4 reads, function 6 writes, CRC checked);
 // 3, 4, 5, 6 the AIBUS-like types (0x52 read and 0x43 write frames with their checksum, 0x10 read
@@ -16,6 +18,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Mono.Unix;
 using Mono.Unix.Native;
@@ -190,9 +194,44 @@ namespace Simulator
                 Serve(args[1], new Modem().Feed);
                 return 0;
             }
+            if (args.Length == 2 && args[0] == "portal")
+            {
+                Portal(int.Parse(args[1]));
+                return 0;
+            }
             Console.Error.WriteLine("usage: Simulator.exe instrument <pty> <type>:<addr>[:<reg>=<value>,...] ...");
             Console.Error.WriteLine("       Simulator.exe modem <pty>");
+            Console.Error.WriteLine("       Simulator.exe portal <port>");
             return 1;
+        }
+
+        /// <summary>Answers each proxied request with 200 OK after printing its query values.</summary>
+        static void Portal(int port)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            Console.WriteLine("portal on port " + port);
+            while (true)
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    StreamReader reader = new StreamReader(stream);
+                    string[] request = (reader.ReadLine() ?? "").Split(' ');
+                    while (!string.IsNullOrEmpty(reader.ReadLine()))
+                    {
+                    }
+                    string query = request.Length > 1 && request[1].Contains("?") ? request[1].Substring(request[1].IndexOf('?') + 1) : "";
+                    List<string> values = new List<string>();
+                    foreach (string kv in query.Split('&'))
+                    {
+                        values.Add(Uri.UnescapeDataString(kv.Replace('+', ' ')).Replace("\r", "").Replace("\n", " "));
+                    }
+                    Console.WriteLine("upload " + string.Join(" ", values.ToArray()));
+                    byte[] ok = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 2\r\n\r\nOK");
+                    stream.Write(ok, 0, ok.Length);
+                }
+            }
         }
 
         static Instrument Parse(string spec)

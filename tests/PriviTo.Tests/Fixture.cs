@@ -94,6 +94,19 @@ namespace PriviTo.Tests
         /// <summary>What the stubs program printed, line by line.</summary>
         public static readonly List<string> Printed = new List<string>();
 
+        /// <summary>Starts the stubs program with args, its output going to Printed.</summary>
+        public static Process Stubs(string args)
+        {
+            string sim = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Simulator.exe");
+            Process simulator = new Process { StartInfo = new ProcessStartInfo("mono", sim + " " + args) { UseShellExecute = false, RedirectStandardOutput = true } };
+            Printed.Clear();
+            simulator.OutputDataReceived += (o, e) => { if (e.Data != null) lock (Printed) Printed.Add(e.Data); };
+            simulator.Start();
+            simulator.BeginOutputReadLine();
+            Wait(() => { lock (Printed) return Printed.Count > 0; }, 5000);
+            return simulator;
+        }
+
         /// <summary>
         /// A socat pty pair whose program end is linked as port (e.g. COM1) in the current folder,
         /// with the stubs program in the given mode (instrument specs, or "modem") on the other end.
@@ -103,14 +116,7 @@ namespace PriviTo.Tests
             string far = Path.Combine(Environment.CurrentDirectory, port + ".far");
             Process socat = Process.Start("socat", "pty,raw,echo=0,link=" + port + " pty,raw,echo=0,link=" + far);
             Wait(() => File.Exists(far) && File.Exists(port), 3000);
-            string sim = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Simulator.exe");
-            Process simulator = new Process { StartInfo = new ProcessStartInfo("mono", sim + " " + mode + " " + far + " " + string.Join(" ", instruments)) { UseShellExecute = false, RedirectStandardOutput = true } };
-            Printed.Clear();
-            simulator.OutputDataReceived += (o, e) => { if (e.Data != null) lock (Printed) Printed.Add(e.Data); };
-            simulator.Start();
-            simulator.BeginOutputReadLine();
-            Wait(() => { lock (Printed) return Printed.Count > 0; }, 5000);
-            return new[] { simulator, socat };
+            return new[] { Stubs(mode + " " + far + " " + string.Join(" ", instruments)), socat };
         }
 
         public static void Stop(Process[] processes)
