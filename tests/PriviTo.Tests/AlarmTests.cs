@@ -12,10 +12,7 @@ namespace PriviTo.Tests
         /// <summary>The main window with a Modbus device read, its values within the limits 0..100.</summary>
         void Reading()
         {
-            Fixture.Fresh();
-            main = Fixture.ShowMain();
-            Fixture.AddDevice("Modbus RTU", "COM1", "M1", 1);
-            App.m_Hard[0].ErrorNum = 0;
+            main = Fixture.ShowMainWithDevice();
             for (int c = 0; c < 4; c++) App.m_Hard[0].m_HardCS[c].CSValue = 50;
         }
 

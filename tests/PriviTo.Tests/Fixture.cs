@@ -132,6 +132,16 @@ namespace PriviTo.Tests
             return App.pMainFrame;
         }
 
+        /// <summary>The main window with a Modbus device on COM1 that counts as communicating.</summary>
+        public static MainFrame ShowMainWithDevice()
+        {
+            Fresh();
+            MainFrame main = ShowMain();
+            AddDevice("Modbus RTU", "COM1", "M1", 1);
+            App.m_Hard[0].ErrorNum = 0;
+            return main;
+        }
+
         public static void CloseMain()
         {
             App.pMainFrame.StopServer();

@@ -17,9 +17,7 @@ namespace PriviTo.Tests
         /// <summary>The history screen with a Modbus device selected and its first two channels ticked.</summary>
         void Open()
         {
-            Fixture.Fresh();
-            main = Fixture.ShowMain();
-            Fixture.AddDevice("Modbus RTU", "COM1", "M1", 1);
+            main = Fixture.ShowMainWithDevice();
             Fixture.Call(main, "HistoryChartMenuItem_Click", null, EventArgs.Empty);
             history = (HistoryChart)main.MdiChildren[0];
             TreeView hard = Fixture.Field<TreeView>(history, "TreeHardView");

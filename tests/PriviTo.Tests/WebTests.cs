@@ -15,10 +15,7 @@ namespace PriviTo.Tests
 
         void Reading()
         {
-            Fixture.Fresh();
-            main = Fixture.ShowMain();
-            Fixture.AddDevice("Modbus RTU", "COM1", "M1", 1);
-            App.m_Hard[0].ErrorNum = 0;
+            main = Fixture.ShowMainWithDevice();
             App.m_Hard[0].m_HardCS[0].CSValue = 25.1f;
         }
 
