@@ -51,6 +51,14 @@ namespace PriviTo.Tests
             Assert.True(chart.Series[2].Enabled);
             Assert.Equal(2.5, chart.Series[2].Points[chart.Series[2].Points.Count - 1].YValue);
             Assert.Contains("2.500", chart.Titles[1].Text);
+
+            TreeView channels = Fixture.Field<TreeView>(trend, "TreeChannelView");
+            channels.SelectedNode = channels.Nodes[2];
+            Fixture.Answer(DialogResult.OK, () => Fixture.Call(trend, "TreeChannelView_Click", null, EventArgs.Empty));
+            int chosen = Fixture.Field<ColorDialog>(trend, "colorDialog1").Color.ToArgb();
+            Assert.NotEqual(System.Drawing.Color.Green.ToArgb(), chosen);
+            App.LoadSystemInfo();
+            Assert.Equal(chosen, App.m_LineColor[2]);
         }
 
         [Fact]
