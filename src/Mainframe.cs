@@ -3309,7 +3309,8 @@ namespace PriviTo
                 jk += "\n";
                 AddSetInfo(jk);
 
-                App.m_HardType[index]++;
+                //每轮从头查询时切换一次控制阶段, 使本串口上的每台仪表都经过 0-3 各阶段
+                if (reIndex == 0) App.m_HardType[index]++;
                 if (App.m_HardType[index] >= 4 || App.m_HardType[index] < 0)
                 {
                     App.m_HardType[index] = 0;

@@ -75,7 +75,9 @@ INSERT INTO DriverInfo (ID, DriverName, DriverType, DriverSleep, baud, stopbit, 
     (4, 'AI-5 6CH', 5, 100, 9600, 2, 1, 6),
     (5, 'AI-6 PV/SV', 6, 100, 9600, 2, 1, 1);
 
--- Modbus RTU: one read of registers 0-3 fills the four channels; the setpoint is register 10.
+-- Modbus RTU: one read of registers 0-3 fills the four channels; the setpoint is register 10,
+-- and its row names the run (20), auto (21) and power (22) registers of 控制设置, with the
+-- columns' default run/stop (1/0) and auto/manual (1/0) values.
 -- The AIBUS-like types address 0x80 + Addr (FunctionCode 128) and read PV, SV and the rest as
 -- the replies of SendCom/ReciveCom carry them; ods 1 marks an internal parameter that is read.
 INSERT INTO DriverCS (DriverID, RegAddr, FunctionCode, DataPoint, RegType, RegChannel, RegName, RegLen, ods, IsUse,
@@ -84,7 +86,7 @@ INSERT INTO DriverCS (DriverID, RegAddr, FunctionCode, DataPoint, RegType, RegCh
     (1, 1, 3, 1, 0, 1, 'CH2|通道2|通道2', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
     (1, 2, 3, 1, 0, 2, 'CH3|通道3|通道3', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
     (1, 3, 3, 1, 0, 3, 'CH4|通道4|通道4', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
-    (1, 10, 3, 1, 1, -1, 'SV|设定值|設定值', 1, 0, 1, 100, 0, 100, 0, -1, -1, -1),
+    (1, 10, 3, 1, 1, -1, 'SV|设定值|設定值', 1, 0, 1, 100, 0, 100, 0, 20, 21, 22),
     (2, 0, 128, 1, 0, 0, 'PV|测量值|測量值', 2, 0, 1, 100, 0, 100, 0, -1, -1, -1),
     (2, 1, 128, 1, 1, -1, 'SV|设定值|設定值', 0, 0, 1, 100, 0, 100, 0, -1, -1, -1),
     (3, 0, 128, 1, 0, 0, 'CH1|通道1|通道1', 6, 0, 1, 100, 0, 100, 0, -1, -1, -1),

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Windows.Forms;
 using Xunit;
 
 namespace PriviTo.Tests
@@ -20,15 +21,48 @@ namespace PriviTo.Tests
                 Assert.True(Fixture.Wait(() => App.m_Hard[aibus].m_HardCS[0].CSValue == 45.6f, 15000));
                 Assert.Equal(25.1f, App.m_Hard[modbus].m_HardCS[0].CSValue);
                 Assert.Equal(5.2f, App.m_Hard[modbus].m_HardCS[1].CSValue);
-                Assert.Equal(30f, App.m_Hard[modbus].m_HardCS[4].CSValue);
+                Assert.True(Fixture.Wait(() => App.m_Hard[modbus].m_HardCS[4].CSValue == 30f, 30000));
                 Assert.Equal(50f, App.m_Hard[aibus].m_HardCS[1].CSValue);
                 Assert.Equal(0, App.m_Hard[modbus].ErrorNum);
 
                 App.m_Hard[modbus].m_HardCS[4].CSWriteValue = 45f;
                 App.m_Hard[modbus].m_HardCS[4].CSbWriteValue = 1;
-                Assert.True(Fixture.Wait(() => App.m_Hard[modbus].m_HardCS[4].CSValue == 45f, 15000));
+                Assert.True(Fixture.Wait(() => App.m_Hard[modbus].m_HardCS[4].CSValue == 45f, 30000));
                 main.StopServer();
                 main.Dispose();
+            }
+            finally
+            {
+                Fixture.Stop(line);
+            }
+        }
+
+        [Fact]
+        public void ControlTabWritesRunAutoAndPowerToTheInstrument()
+        {
+            Fixture.Fresh();
+            Process[] line = Fixture.Line("COM1", "instrument", "0:1");
+            try
+            {
+                MainFrame main = Fixture.ShowMain();
+                Fixture.AddDevice("Modbus RTU", "COM1", "M1", 1);
+                main.AppStartServer();
+                WndList w = new WndList();
+                w.Show();
+                DataGridView grid = Fixture.Field<DataGridView>(w, "GridViewParm");
+                Fixture.Field<TabControl>(w, "TabControl").SelectedIndex = 2;
+                Assert.True(Fixture.Wait(() => Fixture.Field<DataGridViewColumn>(w, "CControlPower").Visible, 3000));
+                Assert.True(Fixture.Field<DataGridViewColumn>(w, "CControl").Visible && Fixture.Field<DataGridViewColumn>(w, "CControlAuto").Visible);
+
+                Fixture.Call(w, "GridViewParm_CellContentClick", null, new DataGridViewCellEventArgs(8, 0));
+                Fixture.Call(w, "GridViewParm_CellContentClick", null, new DataGridViewCellEventArgs(20, 0));
+                grid.Rows[0].Cells[22].Value = "120";
+                Fixture.Call(w, "GridViewParm_CellContentClick", null, new DataGridViewCellEventArgs(22, 0));
+                string[] writes = { "instrument 1: register 20 = 1", "instrument 1: register 21 = 1", "instrument 1: register 22 = 10000" };
+                Assert.True(Fixture.Wait(() => { lock (Fixture.Printed) return Array.TrueForAll(writes, Fixture.Printed.Contains); }, 20000));
+                Assert.True(Fixture.Wait(() => "运行".Equals(grid.Rows[0].Cells[10].Value) && "自动".Equals(grid.Rows[0].Cells[23].Value), 20000));
+                w.Close();
+                Fixture.CloseMain();
             }
             finally
             {
