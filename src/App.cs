@@ -1952,7 +1952,7 @@ namespace PriviTo
                     fStream.Position = fStream.Length;
                     fStream.Write(buffer, 0, buffer.Length);
                 }
-                else if ((m_Hard[i].IsUse == 1) && (m_Hard[i].ErrorNum > 8)) //错误模式
+                else if ((m_Hard[i].IsUse == 1) && (m_Hard[i].ErrorNum >= 8)) //错误模式
                 {
                     str = "";
                     str = d1.ToString("yyyy-MM-dd  HH:mm:ss");
@@ -2015,7 +2015,7 @@ namespace PriviTo
                     fStream.Position = fStream.Length;
                     fStream.Write(buffer, 0, buffer.Length);
                 }
-                else if ((m_Hard[i].IsUse == 1) && (m_Hard[i].ErrorNum > 8)) //错误模式
+                else if ((m_Hard[i].IsUse == 1) && (m_Hard[i].ErrorNum >= 8)) //错误模式
                 {
                     str = "";
                     str = d1.ToString("yyyy-MM-dd  HH:mm:ss");

@@ -38,6 +38,9 @@ namespace PriviTo
 
         SoundPlayer player = new SoundPlayer("alert.wav");
 
+        //上传数据用的浏览器, 每次上传共用
+        WebBrowser Browser;
+
         private string m_Msgstr;
 
         //当前发送短信的号码序号
@@ -1119,84 +1122,91 @@ namespace PriviTo
                 while (true)
                 {
                     Socket s = m_server.AcceptSocket(); //  等待连接
-                    m_len = s.Receive(m_buf);
-                    string req = System.Text.Encoding.ASCII.GetString(m_buf, 0, m_len);
-                    s.Send(System.Text.Encoding.UTF8.GetBytes(WebUtility.HtmlEncode(req))); //    发送数据 
-
-                    if (m_len != 8 && m_len != 0)
+                    try
                     {
-                        string resp = "<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\"><title>MeterManager</title></head><body>";
-                        string DataTime = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                        s.Send(System.Text.Encoding.UTF8.GetBytes(resp));
+                        m_len = s.Receive(m_buf);
+                        string req = System.Text.Encoding.ASCII.GetString(m_buf, 0, m_len);
+                        s.Send(System.Text.Encoding.UTF8.GetBytes(WebUtility.HtmlEncode(req))); //    发送数据 
 
-
-                        //刷新
-                        string Crefresh = "<script language=\"JavaScript\">" + " function myrefresh(){ window.location.reload(); } " +
-                               "setTimeout(\'myrefresh()\',5000); //指定1秒刷新一次"
-                                 + " </script> ";
-                        s.Send(System.Text.Encoding.UTF8.GetBytes(Crefresh));
-
-
-                        string content = "<table width=\"100%\">";
-                        content += "    <tbody>";
-
-                        if (App.m_StartServer == 0 || App.m_MeterBigHeight == 0)
+                        if (m_len != 8 && m_len != 0)
                         {
-                            content = "Server Not Start";
-
-                        }
-                        else
-                        {
+                            string resp = "<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\"><title>MeterManager</title></head><body>";
+                            string DataTime = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                            s.Send(System.Text.Encoding.UTF8.GetBytes(resp));
 
 
-                            for (int i = 0; i < App.m_Hard.Length; i++)
+                            //刷新
+                            string Crefresh = "<script language=\"JavaScript\">" + " function myrefresh(){ window.location.reload(); } " +
+                                   "setTimeout(\'myrefresh()\',5000); //指定1秒刷新一次"
+                                     + " </script> ";
+                            s.Send(System.Text.Encoding.UTF8.GetBytes(Crefresh));
+
+
+                            string content = "<table width=\"100%\">";
+                            content += "    <tbody>";
+
+                            if (App.m_StartServer == 0 || App.m_MeterBigHeight == 0)
                             {
-                                for (int j = 0; j < App.m_Hard[i].ParmNums; j++)
+                                content = "Server Not Start";
+
+                            }
+                            else
+                            {
+
+
+                                for (int i = 0; i < App.m_Hard.Length; i++)
                                 {
-                                    if (App.m_Hard[i].m_HardCS[j].RegType == 0)
+                                    for (int j = 0; j < App.m_Hard[i].ParmNums; j++)
                                     {
-                                        if (j < App.m_Hard[i].HardMaxChannel)
+                                        if (App.m_Hard[i].m_HardCS[j].RegType == 0)
                                         {
-                                            string CSName = App.m_Hard[i].m_HardCS[j].CSName.ToString();
-                                            string CSValue = App.m_Hard[i].m_HardCS[j].CSValue.ToString();
-                                            string CSUnit = " " + App.m_Hard[i].m_HardCS[j].CSUnit.ToString();
-
-                                            if (App.m_Hard[i].ErrorNum > 8)
+                                            if (j < App.m_Hard[i].HardMaxChannel)
                                             {
-                                                CSValue = "Error";
+                                                string CSName = App.m_Hard[i].m_HardCS[j].CSName.ToString();
+                                                string CSValue = App.m_Hard[i].m_HardCS[j].CSValue.ToString();
+                                                string CSUnit = " " + App.m_Hard[i].m_HardCS[j].CSUnit.ToString();
+
+                                                if (App.m_Hard[i].ErrorNum > 8)
+                                                {
+                                                    CSValue = "Error";
+                                                }
+
+
+                                                content += "        <tr class=\"firstRow\">";
+                                                content += "            <td width=\"245\" valign=\"top\" style=\"word-break: break-all;\">";
+                                                content += "                <pre class=\"brush:html;toolbar:false;\" style=\"font-size: 40px;\">" + CSName + "</pre>";
+                                                content += "            </td>";
+                                                content += "        </tr>";
+                                                content += "        <tr>";
+                                                content += "            <td width=\"245\" valign=\"middle\" rowspan=\"1\" colspan=\"1\" style=\"word-break: break-all;\" align=\"center\">";
+                                                content += "                <span style=\"font-size: 80px;\"><strong><span style=\"color: rgb(255, 0, 0);\">" + CSValue + CSUnit + "</span></strong><strong><span";
+                                                content += "style=\"color: rgb(255, 0, 0);\"></span></strong></span>";
+                                                content += "            </td>";
+                                                content += "        </tr>";
+
                                             }
-
-
-                                            content += "        <tr class=\"firstRow\">";
-                                            content += "            <td width=\"245\" valign=\"top\" style=\"word-break: break-all;\">";
-                                            content += "                <pre class=\"brush:html;toolbar:false;\" style=\"font-size: 40px;\">" + CSName + "</pre>";
-                                            content += "            </td>";
-                                            content += "        </tr>";
-                                            content += "        <tr>";
-                                            content += "            <td width=\"245\" valign=\"middle\" rowspan=\"1\" colspan=\"1\" style=\"word-break: break-all;\" align=\"center\">";
-                                            content += "                <span style=\"font-size: 80px;\"><strong><span style=\"color: rgb(255, 0, 0);\">" + CSValue + CSUnit + "</span></strong><strong><span";
-                                            content += "style=\"color: rgb(255, 0, 0);\"></span></strong></span>";
-                                            content += "            </td>";
-                                            content += "        </tr>";
-
                                         }
                                     }
                                 }
+
+                                content += "    </tbody>";
+                                content += "</table>";
+                                content += "<p>";
+                                content += "    <br/>";
+                                content += "</p>";
+                                content += "</body>";
+                                content += "</html>";
+
                             }
 
-                            content += "    </tbody>";
-                            content += "</table>";
-                            content += "<p>";
-                            content += "    <br/>";
-                            content += "</p>";
-                            content += "</body>";
-                            content += "</html>";
 
+                            content += WebUtility.HtmlEncode(System.Text.Encoding.ASCII.GetString(m_buf, 0, m_len));
+                            s.Send(System.Text.Encoding.UTF8.GetBytes(content));
                         }
-
-
-                        content += WebUtility.HtmlEncode(System.Text.Encoding.ASCII.GetString(m_buf));
-                        s.Send(System.Text.Encoding.UTF8.GetBytes(content));
+                    }
+                    catch
+                    {
+                        //一个连接出错时关闭它, 继续等待下一个连接
                     }
 
                     s.Close();//    关闭连接
@@ -1566,7 +1576,7 @@ namespace PriviTo
 
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -1648,7 +1658,7 @@ namespace PriviTo
 
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -1710,7 +1720,7 @@ namespace PriviTo
 
                             str2 = App.m_Hard[index].Comport;
                             str2 += ":";
-                            str2 = App.m_Hard[index].HardName;
+                            str2 += App.m_Hard[index].HardName;
                             str2 += " RegAddr: ";
                             str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                             str2 += " RegNums: ";
@@ -1792,7 +1802,7 @@ namespace PriviTo
 
                             str2 = App.m_Hard[index].Comport;
                             str2 += ":";
-                            str2 = App.m_Hard[index].HardName;
+                            str2 += App.m_Hard[index].HardName;
                             str2 += " RegAddr: ";
                             str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                             str2 += " RegNums: ";
@@ -1855,7 +1865,7 @@ namespace PriviTo
 
                             str2 = App.m_Hard[index].Comport;
                             str2 += ":";
-                            str2 = App.m_Hard[index].HardName;
+                            str2 += App.m_Hard[index].HardName;
                             str2 += " RegAddr: ";
                             str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                             str2 += " RegNums: ";
@@ -1937,7 +1947,7 @@ namespace PriviTo
 
                             str2 = App.m_Hard[index].Comport;
                             str2 += ":";
-                            str2 = App.m_Hard[index].HardName;
+                            str2 += App.m_Hard[index].HardName;
                             str2 += " RegAddr: ";
                             str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                             str2 += " RegNums: ";
@@ -1997,7 +2007,7 @@ namespace PriviTo
 
                             str2 = App.m_Hard[index].Comport;
                             str2 += ":";
-                            str2 = App.m_Hard[index].HardName;
+                            str2 += App.m_Hard[index].HardName;
                             str2 += " RegAddr: ";
                             str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                             str2 += " RegNums: ";
@@ -2080,7 +2090,7 @@ namespace PriviTo
 
                             str2 = App.m_Hard[index].Comport;
                             str2 += ":";
-                            str2 = App.m_Hard[index].HardName;
+                            str2 += App.m_Hard[index].HardName;
                             str2 += " RegAddr: ";
                             str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                             str2 += " RegNums: ";
@@ -2218,7 +2228,7 @@ namespace PriviTo
 
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -2485,7 +2495,7 @@ namespace PriviTo
 
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -2504,7 +2514,7 @@ namespace PriviTo
                         App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].CSbWriteValue = 0;
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -2557,7 +2567,7 @@ namespace PriviTo
 
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -2576,7 +2586,7 @@ namespace PriviTo
                         App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].CSbWriteValue = 0;
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -2660,7 +2670,7 @@ namespace PriviTo
 
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -2679,7 +2689,7 @@ namespace PriviTo
                         App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].CSbWriteValue = 0;
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -2763,7 +2773,7 @@ namespace PriviTo
 
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -2782,7 +2792,7 @@ namespace PriviTo
                         App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].CSbWriteValue = 0;
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -2871,7 +2881,7 @@ namespace PriviTo
 
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -2890,7 +2900,7 @@ namespace PriviTo
                         App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].CSbWriteValue = 0;
                         str2 = App.m_Hard[index].Comport;
                         str2 += ":";
-                        str2 = App.m_Hard[index].HardName;
+                        str2 += App.m_Hard[index].HardName;
                         str2 += " RegAddr: ";
                         str2 += String.Format("{0:D3}", App.m_Hard[index].m_HardCS[App.m_Hard[index].m_CurParmnums].RegAddr);
                         str2 += " RegNums: ";
@@ -3349,6 +3359,10 @@ namespace PriviTo
                     App.m_Hard0 = 0;
                     this.ResetComport(0, App.m_Hard0);
                     dd = App.GetHardByComport(serialPort[0].PortName, App.m_Hard0);
+                    if (dd == -1)
+                    {
+                        return;
+                    }
                     App.m_HardMode0 = 1;
                     App.m_Hard0 = dd;
                     if (App.m_IsReset0 == 0)
@@ -3592,7 +3606,7 @@ namespace PriviTo
         {
             if (m_AlrmCount > 298)
             {
-                player.PlaySync();
+                player.Play();
             }
 
         }
@@ -3719,6 +3733,7 @@ namespace PriviTo
                     Serial.DtrEnable = true;
                     Serial.RtsEnable = true;
 
+                    Serial.DataReceived -= new SerialDataReceivedEventHandler(DrcM);
                     Serial.DataReceived += new SerialDataReceivedEventHandler(DrcM);
 
 
@@ -3983,9 +3998,12 @@ namespace PriviTo
 
 
                 //发送数据到服务器
-                WebBrowser Browser = new WebBrowser();
+                if (Browser == null)
+                {
+                    Browser = new WebBrowser();
+                }
 
-                Browser.Navigate("http://www.meter-portal.example/data/rel.php?Name=" + App.m_ServerPath + "&Url=" + mmu);
+                Browser.Navigate("http://www.meter-portal.example/data/rel.php?Name=" + App.m_ServerPath + "&Url=" + Uri.EscapeDataString(mmu));
 
             }
 

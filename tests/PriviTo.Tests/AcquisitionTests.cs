@@ -131,6 +131,17 @@ namespace PriviTo.Tests
             Assert.Equal(0, App.m_Hard[d].ErrorNum);
         }
 
+        [Fact]
+        public void APortLeftWithoutDevicesIsSkipped()
+        {
+            int d = Device("Modbus RTU", 1);
+            main.AppStartServer();
+            App.m_Hard[d].Comport = "COM2";
+            Fixture.Call(main, "OnTimer1", null, EventArgs.Empty);
+            Assert.Equal(0, App.m_HardMode0);
+            main.StopServer();
+        }
+
         [Theory]
         [InlineData(0, 251f)]
         [InlineData(1, 25.1f)]

@@ -39,6 +39,7 @@ namespace PriviTo.Tests
         {
             using (TcpClient client = new TcpClient("localhost", 8081))
             {
+                client.ReceiveTimeout = 5000;
                 NetworkStream s = client.GetStream();
                 byte[] req = Encoding.ASCII.GetBytes("GET / HTTP/1.0\r\nHost: localhost\r\n\r\n");
                 s.Write(req, 0, req.Length);
@@ -63,6 +64,11 @@ namespace PriviTo.Tests
             Reading();
             Assert.Contains("Server Not Start", Page8081());
             App.m_StartServer = 1;
+            Assert.Contains("25.1 ", Page8081());
+            using (TcpClient dropped = new TcpClient("localhost", 8081))
+            {
+                dropped.LingerState = new LingerOption(true, 0);
+            }
             Assert.Contains("25.1 ", Page8081());
             Fixture.Call(main, "启动WebToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Contains("Server Not Start", Page8081());
