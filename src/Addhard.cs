@@ -227,10 +227,15 @@ namespace PriviTo
 							return;
 					}
 				}
+				// Non-numeric text in the stop bit, baud, address or channel boxes adds nothing and
+				// leaves the slot free, so that the user can correct it.
+				int number;
+				if (!int.TryParse(this.Stopbit.Text, out number) || !int.TryParse(this.Baud.Text, out number) || !int.TryParse(this.Addr.Text, out number) || !int.TryParse(this.MaxChannel.Text, out number))
+				{
+					return;
+				}
 				App.m_Hard[i].HardName = this.HardName.Text;
 				App.m_Hard[i].IsUse = 1;
-				// int.Parse throws FormatException on non-numeric text in the stop bit, baud,
-				// address or channel boxes.
 				App.m_Hard[i].StopBit = int.Parse(this.Stopbit.Text.ToString());
 				App.m_Hard[i].Baud = int.Parse(this.Baud.Text.ToString());
 				App.m_Hard[i].Comport = this.ComPort.Text.ToString();

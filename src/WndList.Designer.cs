@@ -738,7 +738,7 @@ namespace PriviTo
             this.Name = "WndList";
             this.Text = "硬件列表";
             this.Load += new System.EventHandler(this.WndList_Load);
-            this.MdiChildActivate += new System.EventHandler(this.WndActivated);
+            this.Activated += new System.EventHandler(this.WndActivated);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.ToolBarSet.ResumeLayout(false);

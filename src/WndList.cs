@@ -536,8 +536,8 @@ namespace PriviTo
 
         /// <summary>
         /// Saves the edited fields into slot m_CurEdit. The checks run in this order: port not
-        /// empty, name unique (the current slot is excluded), name not empty. The numeric fields
-        /// use int.Parse, so text that is not a number throws here.
+        /// empty, name unique (the current slot is excluded), name not empty. Text that is not a
+        /// number in a numeric field saves nothing.
         /// </summary>
         private void AddHardButton_Click(object sender, EventArgs e)
         {
@@ -599,6 +599,11 @@ namespace PriviTo
             }
 
 
+            int number;
+            if (!int.TryParse(Stopbit.Text, out number) || !int.TryParse(Baud.Text, out number) || !int.TryParse(MaxChannel.Text, out number) || !int.TryParse(Addr.Text, out number))
+            {
+                return;
+            }
             App.m_Hard[m_CurEdit].HardName = HardName.Text;
             App.m_Hard[m_CurEdit].IsUse = 1;
             App.m_Hard[m_CurEdit].StopBit = int.Parse(Stopbit.Text.ToString());
@@ -770,13 +775,13 @@ namespace PriviTo
                 switch (e.ColumnIndex)
                 {
 
-                    // Column 2 is the write value. It is flagged for writing, then clamped to the
+                    // Column 2 is the write value. It is parsed, flagged for writing, then clamped to the
                     // parameter's MinValue..MaxValue. Example: with range 0..50, typing 80 stores
                     // and shows 50. The max check runs first, so if MinValue is above MaxValue the
                     // min wins.
                     case 2:
-                        App.m_Hard[iIndex].m_HardCS[iCSIdex].CSbWriteValue = 1;
                         App.m_Hard[iIndex].m_HardCS[iCSIdex].CSWriteValue = float.Parse(szValue);
+                        App.m_Hard[iIndex].m_HardCS[iCSIdex].CSbWriteValue = 1;
                         if (App.m_Hard[iIndex].m_HardCS[iCSIdex].CSWriteValue > App.m_Hard[iIndex].m_HardCS[iCSIdex].MaxValue)
                         {
                             App.m_Hard[iIndex].m_HardCS[iCSIdex].CSWriteValue = App.m_Hard[iIndex].m_HardCS[iCSIdex].MaxValue;
@@ -846,9 +851,9 @@ namespace PriviTo
                     // overwrite cell 22 with the old PowerStateValue halfway through. The power is
                     // clamped to 0..100, for example 120 becomes 100 and -5 becomes 0.
                     case 22:
+                        App.m_Hard[iIndex].m_HardCS[iCSIdex].PowerValue = int.Parse(szValue);
                         TimerMain.Enabled = false;
                         App.m_Hard[iIndex].m_HardCS[iCSIdex].CSbWritePowerValue = 1;
-                        App.m_Hard[iIndex].m_HardCS[iCSIdex].PowerValue = int.Parse(szValue);
                         if (App.m_Hard[iIndex].m_HardCS[iCSIdex].PowerValue > 100)
                         {
                             App.m_Hard[iIndex].m_HardCS[iCSIdex].PowerValue = 100;

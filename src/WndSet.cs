@@ -24,8 +24,13 @@ namespace PriviTo
         //确认
         private void AddHardButton_Click(object sender, EventArgs e)
         {
-            // int.Parse throws on empty or non-numeric text. If AdTims fails to parse, m_SaveTime
-            // has already been changed and nothing is saved.
+            // Empty or non-numeric text in either box changes and saves nothing; the page stays
+            // open to be corrected.
+            int number;
+            if (!int.TryParse(RecordTime.Text, out number) || !int.TryParse(AdTims.Text, out number))
+            {
+                return;
+            }
             App.m_SaveTime = int.Parse(RecordTime.Text);//录入数据间隔
             App.AdTime = int.Parse(AdTims.Text);//采样时间      
 

@@ -30,6 +30,10 @@ namespace PriviTo.Tests
             Assert.Equal("添加成功!", Add(form, "AI-4 6CH", "Tank"));
             Assert.Equal("硬件名已存在,无法添加硬件!", Add(form, "Modbus RTU", "Boiler"));
             Assert.Equal("硬件名称不能为空!", Add(form, "Modbus RTU", ""));
+            Fixture.Field<TextBox>(form, "Addr").Text = "a1";
+            Assert.Equal("", Add(form, "Modbus RTU", "Pump"));
+            Assert.Equal(0, App.m_Hard[2].IsUse);
+            Fixture.Field<TextBox>(form, "Addr").Text = "1";
             form.Close();
 
             App.InitDataBase();
@@ -119,6 +123,10 @@ namespace PriviTo.Tests
             Fixture.Call(w, "GridViewParm_CellContentClick", null, new DataGridViewCellEventArgs(2, 0));
             Assert.Equal(1, App.m_Hard[0].m_HardCS[4].CSbWriteValue);
             Assert.Equal(100f, App.m_Hard[0].m_HardCS[4].CSWriteValue);
+            grid.Rows[0].Cells[22].Value = "50%";
+            Fixture.Call(w, "GridViewParm_CellContentClick", null, new DataGridViewCellEventArgs(22, 0));
+            Assert.True(Fixture.Field<Timer>(w, "TimerMain").Enabled);
+            Assert.Equal(0, App.m_Hard[0].m_HardCS[4].CSbWritePowerValue);
 
             main.AppStartServer();
             tree.Nodes[1].Checked = true;
@@ -163,6 +171,9 @@ namespace PriviTo.Tests
             form.Show();
             Assert.Equal("0", Fixture.Field<TextBox>(form, "RecordTime").Text);
             Fixture.Field<TextBox>(form, "RecordTime").Text = "5";
+            Fixture.Field<TextBox>(form, "AdTims").Text = "";
+            Fixture.Call(form, "AddHardButton_Click", null, EventArgs.Empty);
+            Assert.Equal(0, App.m_SaveTime);
             Fixture.Field<TextBox>(form, "AdTims").Text = "90";
             Fixture.Call(form, "AddHardButton_Click", null, EventArgs.Empty);
 
