@@ -348,7 +348,8 @@ namespace PriviTo
                 {
                     if (node.IsSelected)
                     {
-                        int g = int.Parse(node.Name.ToString());
+                        // Colours are kept by list position, as LoadHard and SetChart read them.
+                        int g = node.Index;
                         node.ForeColor = oColor;
                         // The new colour is stored and then saved through SetSystemInfo. The loop
                         // stops at the first selected node.
@@ -460,6 +461,10 @@ namespace PriviTo
         private void CaptureScreen()
         {
             //获取图片
+            if (ChartMap != null)
+            {
+                ChartMap.Dispose();
+            }
             ChartMap = new Bitmap(ChartMain.Width, ChartMain.Height);
             ChartMain.DrawToBitmap(ChartMap, ChartMain.ClientRectangle);
         }
@@ -545,6 +550,7 @@ namespace PriviTo
                     //居中打印曲线图
                     float w = PrintPageWidth - ChartMain.Width;
                     float h = PrintPageHeight - ChartMain.Height;
+                    ChartMap.Dispose();
                     ChartMap = new Bitmap(ChartMain.Width, ChartMain.Height);
                     ChartMain.DrawToBitmap(ChartMap, ChartMain.ClientRectangle);
                     e.Graphics.DrawImage(ChartMap, w / 2, h / 2, ChartMain.Width, ChartMain.Height);
@@ -556,6 +562,7 @@ namespace PriviTo
                     // ratios 0.974 and 0.919, so it is drawn at about 1103x827.
                     float w = (float)PrintPageWidth / ChartMain.Width;
                     float h = (float)PrintPageHeight / ChartMain.Height;
+                    ChartMap.Dispose();
                     ChartMap = new Bitmap(ChartMain.Width, ChartMain.Height);
                     ChartMain.DrawToBitmap(ChartMap, ChartMain.ClientRectangle);
                     if (w < h)
@@ -595,7 +602,8 @@ namespace PriviTo
                     }
                     // The width left after 180 units is shared evenly between the visible
                     // channels. For example, (1169 - 180) / 10 = 98 per column for 10 channels.
-                    int X = (PrintPageWidth - 180) / ShowChannels;
+                    // With no channel column only the time column is printed.
+                    int X = ShowChannels == 0 ? 0 : (PrintPageWidth - 180) / ShowChannels;
                     StringFormat drawFormat = new StringFormat();
                     drawFormat.Alignment = StringAlignment.Center;
                     Font PrintFont = new Font("微软雅黑", 8.5f, FontStyle.Regular);

@@ -809,7 +809,10 @@ namespace PriviTo {
                 return;
             }
             // The panel is drawn off-screen into a new bitmap the size of the panel, which is then
-            // copied in one DrawImage call.
+            // copied in one DrawImage call. The bitmap of the previous paint is released first.
+            if (MeterImage[panel.TabIndex] != null) {
+                MeterImage[panel.TabIndex].Dispose();
+            }
             MeterImage[panel.TabIndex] = new Bitmap((int)panel.Width, panel.Height);
             Graphics g = System.Drawing.Graphics.FromImage(MeterImage[panel.TabIndex]);
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
@@ -937,8 +940,9 @@ namespace PriviTo {
                 // panel, which line 730 ensures.
                 i.DrawImage(MeterImage[panel.TabIndex], 0, 0);
             } finally {
-                if (i != null)
-                    i.Dispose();
+                // Only the off-screen graphics is ours; e.Graphics belongs to the paint event.
+                if (g != null)
+                    g.Dispose();
             }
         }
         private void ToolSize_Click(object sender, System.EventArgs e) {

@@ -326,15 +326,20 @@ namespace PriviTo
         {
             try
             {
+                // The fonts replaced here are released once the new ones are set.
+                System.Drawing.Font oldUnit = Units[i].Font;
+                System.Drawing.Font oldValue = Values[i].Font;
 
-                Units[i].Font = new System.Drawing.Font("微软黑雅",
+                Units[i].Font = new System.Drawing.Font("微软雅黑",
                     GetTextSize("测量温度", Units[i].Width, Units[i].Height) / 2, System.Drawing.FontStyle.Bold,
-                    ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), 128);
+                    ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), 134);
     
-                Values[i].Font = new System.Drawing.Font("微软黑雅",
+                Values[i].Font = new System.Drawing.Font("微软雅黑",
                     GetTextSize("-299.9999", Values[i].Height * 6, Values[i].Height) ,
                     System.Drawing.FontStyle.Bold,
-                    ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), 128);
+                    ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), 134);
+                oldUnit.Dispose();
+                oldValue.Dispose();
 
             }
             catch (Exception)

@@ -500,6 +500,7 @@ namespace PriviTo
             App.pWndSize = pWnd;
 
             pWnd.ShowDialog();
+            pWnd.Dispose();
         }
         private void TitlesMouseDown(object sender, MouseEventArgs e)
         {
@@ -544,7 +545,7 @@ namespace PriviTo
 
                     this.ResetSize();
                 }
-                else if (m_MouseDown != MeterIndex && m_MouseDown != -1 && this.ToolUpData.Enabled)
+                else if (m_MouseDown != MeterIndex && m_MouseDown != -1 && MeterIndex != -1 && this.ToolUpData.Enabled)
                 {
                     // Tile indices are page-relative, so the page's first tag index is added
                     // before swapping in the global list. The new order is saved at once.

@@ -179,9 +179,9 @@ namespace PriviTo
                         if (App.m_Hard[i].m_HardCS[k].RegType == 0 && App.m_Hard[i].m_HardCS[k].RegChannel < App.m_Hard[i].HardMaxChannel)
                         {
                             System.Windows.Forms.TreeNode mnode = new System.Windows.Forms.TreeNode();
-                            // The node Name holds the parameter index k. The colour picker below
-                            // uses that value to index m_LineColor, while this loop and SetChart
-                            // index colours by list position.
+                            // The node Name holds the parameter index k; SetChart reads the
+                            // channel's values through it. Colours go by list position, here, in
+                            // the colour picker and in SetChart.
                             mnode.Name = k.ToString();
                             mnode.Text = App.m_Hard[i].m_HardCS[k].CSName;
 
@@ -216,7 +216,7 @@ namespace PriviTo
                     if (var.IsSelected)
                     {
                         int i;
-                        i = int.Parse(var.Name.ToString()); ;
+                        i = var.Index;
                         var.ForeColor = color1;
                         App.m_LineColor[i] = color1.ToArgb();
                         App.SetSystemInfo();
@@ -294,20 +294,20 @@ namespace PriviTo
                 if (Series[i].Enabled)
                 {
                     ChartMain.Series[i].Points.Clear();
-                    // The legend text comes from the parameter at index i of the selected device.
-                    // This is not the k-th filtered channel node, so it matches only when the node
-                    // order and the parameter order agree.
-                    ChartMain.Series[i].LegendText =  App.m_Hard[m_SelectHard].m_HardCS[i].CSName;
+                    // Series i shows the channel of the i-th node, whose parameter index is the
+                    // node's Name: its name is the legend and its values are plotted.
+                    int k = int.Parse(TreeChannelView.Nodes[i].Name);
+                    ChartMain.Series[i].LegendText =  App.m_Hard[m_SelectHard].m_HardCS[k].CSName;
 
                     if (App.m_HisPoint < 200)
                     {
                         for (j = 0; j < App.m_HisPoint; j++)
                         {
-                            ParmValue = App.m_Hard[m_SelectHard].m_HisTag[j].Value[i];
+                            ParmValue = App.m_Hard[m_SelectHard].m_HisTag[j].Value[k];
 
                             // Values of 30000 or more and slots with a zero time are skipped as
-                            // empty. Only this branch also skips the device when ErrorNum is 8 or
-                            // more; the wrapped branch below has no such check.
+                            // empty, and so is the device while ErrorNum is 8 or more, here and in
+                            // the wrapped branch below.
                             if (ParmValue < 30000 && App.m_UpdataTime[j] != 0 && App.m_Hard[m_SelectHard].ErrorNum < 8)
                             {
                                 // The first sample also gets a point at its timestamp rounded down
@@ -336,8 +336,8 @@ namespace PriviTo
                     {
                         for (j = App.m_StartPos; j < App.m_HisPoint; j++)
                         {
-                            ParmValue = App.m_Hard[m_SelectHard].m_HisTag[j].Value[i];
-                            if (ParmValue < 30000 && App.m_UpdataTime[j] != 0)
+                            ParmValue = App.m_Hard[m_SelectHard].m_HisTag[j].Value[k];
+                            if (ParmValue < 30000 && App.m_UpdataTime[j] != 0 && App.m_Hard[m_SelectHard].ErrorNum < 8)
                             {
                                 if (j == App.m_StartPos)
                                 {
@@ -359,8 +359,8 @@ namespace PriviTo
 
                         for (j = 0; j < App.m_StartPos; j++)
                         {
-                            ParmValue = App.m_Hard[m_SelectHard].m_HisTag[j].Value[i];
-                            if (ParmValue < 30000 && App.m_UpdataTime[j] != 0)
+                            ParmValue = App.m_Hard[m_SelectHard].m_HisTag[j].Value[k];
+                            if (ParmValue < 30000 && App.m_UpdataTime[j] != 0 && App.m_Hard[m_SelectHard].ErrorNum < 8)
                             {
 
                                 ChartMain.Series[i].Points.AddXY(mStartime.AddSeconds((double)App.m_UpdataTime[j]), ParmValue);
@@ -479,6 +479,10 @@ namespace PriviTo
 
         private void CaptureScreen()
         {
+            if (ChartMap != null)
+            {
+                ChartMap.Dispose();
+            }
             ChartMap = new Bitmap(ChartMain.Width, ChartMain.Height);
             ChartMain.DrawToBitmap(ChartMap, ChartMain.ClientRectangle);
         }
@@ -515,6 +519,7 @@ namespace PriviTo
             {
                 float AddW = nw - ChartMain.Width;
                 float AddH = nh - ChartMain.Height;
+                ChartMap.Dispose();
                 ChartMap = new Bitmap(ChartMain.Width, ChartMain.Height);
                 ChartMain.DrawToBitmap(ChartMap, ChartMain.ClientRectangle);
                 e.Graphics.DrawImage(ChartMap, AddW / 2, AddH / 2, ChartMain.Width, ChartMain.Height);
@@ -526,6 +531,7 @@ namespace PriviTo
             // 850x1100 page bl1 = 850/962 ≈ 0.88 gives 850 x ≈551.
             float bl1 = (float)nw / ChartMain.Width;
             float bl2 = (float)nh / ChartMain.Height;
+            ChartMap.Dispose();
             ChartMap = new Bitmap(ChartMain.Width, ChartMain.Height);
             ChartMain.DrawToBitmap(ChartMap, ChartMain.ClientRectangle);
             if (bl1 < bl2)

@@ -79,6 +79,23 @@ namespace PriviTo.Tests
         }
 
         [Fact]
+        public void ChannelColourIsKeptByListPosition()
+        {
+            Open();
+            App.m_Hard[0].m_HardCS[0].RegType = 1;
+            TreeView hard = Fixture.Field<TreeView>(history, "TreeHardView");
+            hard.SelectedNode = null;
+            hard.SelectedNode = hard.Nodes[0];
+            TreeView channels = Fixture.Field<TreeView>(history, "TreeChannelView");
+            channels.SelectedNode = channels.Nodes[0];
+            Fixture.Answer(DialogResult.OK, () => Fixture.Call(history, "TreeChannelView_Click", null, EventArgs.Empty));
+            int chosen = Fixture.Field<ColorDialog>(history, "colorDialog1").Color.ToArgb();
+            App.LoadSystemInfo();
+            Assert.Equal(chosen, App.m_LineColor[0]);
+            Assert.NotEqual(chosen, App.m_LineColor[1]);
+        }
+
+        [Fact]
         public void QueryAcrossMidnightReadsBothDayFiles()
         {
             Open();

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
@@ -59,6 +61,19 @@ namespace PriviTo.Tests
             Assert.NotEqual(System.Drawing.Color.Green.ToArgb(), chosen);
             App.LoadSystemInfo();
             Assert.Equal(chosen, App.m_LineColor[2]);
+
+            // A device whose first row is not a channel: the list starts at CH2.
+            App.m_Hard[0].m_HardCS[0].RegType = 1;
+            hard.SelectedNode = hard.Nodes[1];
+            hard.SelectedNode = hard.Nodes[0];
+            channels.Nodes[1].Checked = true;
+            Fixture.Call(trend, "timerM_Tick", null, EventArgs.Empty);
+            Assert.Equal("CH3", chart.Series[1].LegendText);
+            Assert.Equal(2.5, chart.Series[1].Points[chart.Series[1].Points.Count - 1].YValue);
+            channels.SelectedNode = channels.Nodes[1];
+            Fixture.Answer(DialogResult.OK, () => Fixture.Call(trend, "TreeChannelView_Click", null, EventArgs.Empty));
+            App.LoadSystemInfo();
+            Assert.Equal(chosen, App.m_LineColor[1]);
         }
 
         [Fact]
@@ -85,6 +100,21 @@ namespace PriviTo.Tests
             Fixture.Call(tiles, "ToolUpData_Click", null, EventArgs.Empty);
             App.ReloadPV();
             Assert.Equal(0, App.m_PV[0].HardIndex);
+
+            // Scrolled one row down with list editing on, a title dropped outside every tile
+            // swaps nothing.
+            Fixture.AddDevice("AI-4 6CH", "COM1", "M3", 3);
+            Fixture.Call(tiles, "ToolUpData_Click", null, EventArgs.Empty);
+            Func<string> order = () => string.Join(",", Array.ConvertAll(App.m_PV, pv => pv.HardIndex + ":" + pv.CSIndex), 0, 11);
+            string before = order();
+            Fixture.Call(tiles, "ToolUser_Click", null, EventArgs.Empty);
+            typeof(ToolConfig).GetField("m_Value", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tiles, 1);
+            Cursor.Position = new Point(0, 0);
+            Label title = Fixture.Field<Label[]>(tiles, "Titles")[0];
+            Fixture.Call(tiles, "TitlesMouseDown", title, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Fixture.Call(tiles, "TitlesMouseUp", title, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            App.ReloadPV();
+            Assert.Equal(before, order());
 
             SizeWnd size = new SizeWnd();
             size.Show();
@@ -117,6 +147,17 @@ namespace PriviTo.Tests
             Fixture.Call(meter, "OnMouseStay", Fixture.Field<Panel[]>(meter, "Meter")[0], EventArgs.Empty);
             Fixture.Call(Fixture.Field<FlowLayoutPanel>(meter, "MetersFrame"), "OnMouseLeave", EventArgs.Empty);
             Assert.Equal(-1, Fixture.Field<int>(meter, "CurMeter"));
+
+            Panel panel = Fixture.Field<Panel[]>(meter, "Meter")[0];
+            using (Bitmap screen = new Bitmap(400, 300))
+            using (Graphics g = Graphics.FromImage(screen))
+            {
+                Fixture.Call(meter, "MeterOnPaint", panel, new PaintEventArgs(g, new Rectangle(0, 0, 400, 300)));
+                Image first = Fixture.Field<Image[]>(meter, "MeterImage")[0];
+                Fixture.Call(meter, "MeterOnPaint", panel, new PaintEventArgs(g, new Rectangle(0, 0, 400, 300)));
+                g.DrawLine(Pens.Red, 0, 0, 10, 10);
+                Assert.Throws<ArgumentException>(() => first.Width);
+            }
         }
 
         [Fact]
@@ -128,6 +169,9 @@ namespace PriviTo.Tests
             Tag table = (Tag)main.MdiChildren[0];
             Label[] values = Fixture.Field<Label[]>(table, "Values");
             Panel[] tiles = Fixture.Field<Panel[]>(table, "MainTag");
+            Font before = values[0].Font;
+            Fixture.Call(table, "timer1_Tick", null, EventArgs.Empty);
+            Assert.Throws<ArgumentException>(() => before.GetHeight());
             Fixture.Call(table, "timer3_Tick", null, EventArgs.Empty);
             Fixture.Call(table, "timer2_Tick", null, EventArgs.Empty);
             Assert.Equal("2.5", values[0].Text);
