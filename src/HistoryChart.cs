@@ -609,15 +609,17 @@ namespace PriviTo
                     Font PrintFont = new Font("微软雅黑", 8.5f, FontStyle.Regular);
                     Rectangle rect = new Rectangle(0, 0, PrintPageWidth - 40, 40);
                     SolidBrush myBrush = new SolidBrush(Color.DarkGray);
+                    myBrush.Dispose();
                     myBrush = new SolidBrush(Color.Black);
+                    System.Drawing.Pen GridPen = new System.Drawing.Pen(myBrush);
                     e.Graphics.DrawString(App.m_Hard[m_SelectHard].HardName, PrintFont, myBrush, rect, drawFormat);
                     rect = new Rectangle(0, 20, 140, 20);
-                    e.Graphics.DrawRectangle(new System.Drawing.Pen(myBrush), rect);
+                    e.Graphics.DrawRectangle(GridPen, rect);
                     e.Graphics.DrawString("time", PrintFont, myBrush, rect, drawFormat);
                     for (int i = 0; i < ShowChannels; i++)
                     {
                         rect = new Rectangle(i * X + 140, 20, X, 20);
-                        e.Graphics.DrawRectangle(new System.Drawing.Pen(myBrush), rect);
+                        e.Graphics.DrawRectangle(GridPen, rect);
                         int j = GetCol(i + 1);
                         if (j != -1)
                         {
@@ -647,14 +649,14 @@ namespace PriviTo
                             break;
                         }
                         rect = new Rectangle(0, j * 20 + 40, 140, 20);
-                        e.Graphics.DrawRectangle(new System.Drawing.Pen(myBrush), rect);
+                        e.Graphics.DrawRectangle(GridPen, rect);
                         // The time cell is read without a null check. An exception here is caught,
                         // and the catch shows the empty column message.
                         e.Graphics.DrawString(GridViewParm.Rows[j + RowIndex].Cells[1].Value.ToString(), PrintFont, myBrush, rect, drawFormat);
                         for (int i = 0; i < ShowChannels; i++)
                         {
                             rect = new Rectangle(i * X + 140, j * 20 + 40, X, 20);
-                            e.Graphics.DrawRectangle(new System.Drawing.Pen(myBrush), rect);
+                            e.Graphics.DrawRectangle(GridPen, rect);
                             int r = GetCol(i + 1);
                             // A null channel cell leaves its box empty on the printed page.
                             if (r != -1 && GridViewParm.Rows[j + RowIndex].Cells[r].Value != null)
@@ -677,6 +679,10 @@ namespace PriviTo
                     {
                         e.HasMorePages = true;
                     }
+                    GridPen.Dispose();
+                    myBrush.Dispose();
+                    PrintFont.Dispose();
+                    drawFormat.Dispose();
                 }
                 catch
                 {
