@@ -139,14 +139,14 @@ namespace PriviTo
 		private void SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			int i = 0;
-			int thmdriveriddriver = 0;
+			int freeHard = 0;
 			this.Baud.Text = "9600";
 			this.Stopbit.Text = App.GetStopBit(this.DriverName.Text).ToString();
 			i = App.GetMaxChannel(this.DriverName.Text);
-			thmdriveriddriver = App.FindFristHard();
-			if (thmdriveriddriver >= 0)
+			freeHard = App.FindFristHard();
+			if (freeHard >= 0)
 			{
-				this.HardName.Text = App.m_Hard[thmdriveriddriver].HardName;
+				this.HardName.Text = App.m_Hard[freeHard].HardName;
 			}
 			this.MaxChannel.Text = i.ToString();
 			if (i == 1)
@@ -171,8 +171,6 @@ namespace PriviTo
 		private void AddHardButton_Click(object sender, System.EventArgs e)
 		{
 			int i = 0;
-			int driver_id = 0;
-			int status = 0;
 			if (this.ComPort.Text.ToString().Length == 0)
 			{
 				switch (App.m_Language)
