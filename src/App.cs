@@ -348,7 +348,6 @@ namespace PriviTo
             oCmd.CommandText = "select * from PV order by id asc";
             OleDbDataReader myReader = oCmd.ExecuteReader();
 
-            int fCount = myReader.FieldCount;
             while (myReader.Read())
             {
                 //短整形
@@ -722,7 +721,6 @@ namespace PriviTo
             oCmd.CommandText = "select * from Hard order by id asc";
             OleDbDataReader myReader = oCmd.ExecuteReader();
 
-            int fCount = myReader.FieldCount;
             while (myReader.Read())
             {
                 m_Hard[m_HardNum].ID = (int)myReader.GetValue(0);
@@ -756,7 +754,6 @@ namespace PriviTo
             oCmd.CommandText = "select * from SystemInfo order by id asc";
             OleDbDataReader myReader = oCmd.ExecuteReader();
 
-            int fCount = myReader.FieldCount;
             while (myReader.Read())
             {
                 m_Language = (int)myReader.GetValue(2);//优化完成
@@ -807,7 +804,6 @@ namespace PriviTo
             oCmd.CommandText = "select * from DriverCS order by id asc";
             OleDbDataReader myReader = oCmd.ExecuteReader();
 
-            int fCount = myReader.FieldCount;
             while (myReader.Read())
             {
                 m_DriverCS[m_DriverCSNum].ID = (int)myReader.GetValue(0);
@@ -854,7 +850,6 @@ namespace PriviTo
             oCmd.CommandText = "select * from DriverInfo order by id asc";
             OleDbDataReader myReader = oCmd.ExecuteReader();
 
-            int fCount = myReader.FieldCount;
             while (myReader.Read())
             {
                 m_DriverInfo[m_DriverInfoNum].ID = (int)myReader.GetValue(0);
@@ -999,7 +994,6 @@ namespace PriviTo
             oCmd.CommandText = "select * from HardCS order by id asc";
             OleDbDataReader myReader = oCmd.ExecuteReader();
 
-            int fCount = myReader.FieldCount;
             while (myReader.Read())
             {
                 int index = GetHardIndexById((int)myReader.GetValue(1));
@@ -2067,8 +2061,7 @@ namespace PriviTo
             String strPath;
             strPath = m_DBConn.Substring(m_DBConn.IndexOf("data source=") + 12);
             String strPath2 = m_exePath + "\\backup" + GetCreatetime().ToString() + strPath.Substring(strPath.LastIndexOf('\\') + 1);
-            bool fov = true;
-            System.IO.File.Copy(strPath, strPath2, fov);
+            System.IO.File.Copy(strPath, strPath2, true);
         }
 
         /// <summary>
@@ -2084,7 +2077,6 @@ namespace PriviTo
 
             oCmd.CommandText = "select top 1 * from [D1] order by id asc";
             OleDbDataReader myReader = oCmd.ExecuteReader();
-            int fCount = myReader.FieldCount;
             int time = 0;
             while (myReader.Read())
             {
@@ -2332,7 +2324,6 @@ namespace PriviTo
             oCmd.CommandText = "select * from AlarmInfo order by id asc";
             OleDbDataReader myReader = oCmd.ExecuteReader();
 
-            int fCount = myReader.FieldCount;
             while (myReader.Read())
             {
                 m_PhoneNumber[0] = (string)myReader.GetValue(1);
@@ -2610,12 +2601,10 @@ namespace PriviTo
             String strPath = m_exePath + "\\Record" + year.ToString() + ".bda";
             m_DBConn = "provider=microsoft.jet.oledb.4.0;data source=" + m_exePath + "\\Record" + year.ToString() + ".bda";
             String strPath2 = m_exePath + "\\Record.bda";
-            // false means an existing day file is never overwritten; only a missing one is
-            // created.
-            bool fov = false;
+            // An existing day file is never overwritten; only a missing one is created.
             if (!System.IO.File.Exists(strPath))
             {
-                System.IO.File.Copy(strPath2, strPath, fov);
+                System.IO.File.Copy(strPath2, strPath, false);
             }
         }
 
