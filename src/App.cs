@@ -2581,9 +2581,9 @@ namespace PriviTo
         {
             // 1440 minutes * 60 seconds = 86400; integer division drops the part of the current
             // day.
-            int year = nTime / 1440 / 60;
-            String strPath = m_exePath + "\\Record" + year.ToString() + ".bda";
-            m_DBConn = "provider=microsoft.jet.oledb.4.0;data source=" + m_exePath + "\\Record" + year.ToString() + ".bda";
+            int day = nTime / 1440 / 60;
+            String strPath = m_exePath + "\\Record" + day.ToString() + ".bda";
+            m_DBConn = "provider=microsoft.jet.oledb.4.0;data source=" + m_exePath + "\\Record" + day.ToString() + ".bda";
             if (!System.IO.File.Exists(strPath))
             {
                 return false;
@@ -2597,9 +2597,9 @@ namespace PriviTo
         /// </summary>
         public static void SetDataPath()
         {
-            int year = GetCreatetime() / 1440 / 60;
-            String strPath = m_exePath + "\\Record" + year.ToString() + ".bda";
-            m_DBConn = "provider=microsoft.jet.oledb.4.0;data source=" + m_exePath + "\\Record" + year.ToString() + ".bda";
+            int day = GetCreatetime() / 1440 / 60;
+            String strPath = m_exePath + "\\Record" + day.ToString() + ".bda";
+            m_DBConn = "provider=microsoft.jet.oledb.4.0;data source=" + m_exePath + "\\Record" + day.ToString() + ".bda";
             String strPath2 = m_exePath + "\\Record.bda";
             // An existing day file is never overwritten; only a missing one is created.
             if (!System.IO.File.Exists(strPath))
