@@ -813,7 +813,7 @@ namespace PriviTo {
             if (MeterImage[panel.TabIndex] != null) {
                 MeterImage[panel.TabIndex].Dispose();
             }
-            MeterImage[panel.TabIndex] = new Bitmap((int)panel.Width, panel.Height);
+            MeterImage[panel.TabIndex] = new Bitmap(panel.Width, panel.Height);
             Graphics g = System.Drawing.Graphics.FromImage(MeterImage[panel.TabIndex]);
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -824,8 +824,8 @@ namespace PriviTo {
             // The 3 px border is taken out before dividing into cells. For example, a 403x243
             // panel with 20 channels (5x4) gives 100x48 cells; the cell origin is 4 px in and each
             // cell is drawn 6 px smaller, 94x42.
-            int width = (int)((panel.Width - 3) / order[1]);//宽度
-            int height = (int)((panel.Height - 3) / order[0]);
+            int width = (panel.Width - 3) / order[1];//宽度
+            int height = (panel.Height - 3) / order[0];
 
             Rectangle rect = new Rectangle(0, 0, panel.Width, panel.Height);
             LinearGradientBrush bru = new LinearGradientBrush(rect, Color.DarkGray, Color.DarkGray, LinearGradientMode.Vertical);//边框矩形   
@@ -897,7 +897,7 @@ namespace PriviTo {
 
                         Rectangle rt = new Rectangle(width * (num % order[1]) + 4, height * (num / order[1]) + 4, width - 6, height - 6);
                         var brf = new SolidBrush(Color.FromArgb(128, Color.Blue));
-                        g.FillRectangle((Brush)brf, rt);
+                        g.FillRectangle(brf, rt);
                     }
                 } else {
                     string strValue2 = "";

@@ -305,9 +305,9 @@ namespace PriviTo
             float x = 0;
  
             x =(float)( width * 0.7 / s.Length);
-            if (x >(float)(height - 3))
+            if (x > height - 3)
             {
-                x = (float)(height - 3);
+                x = height - 3;
             }
             // A tiny or collapsed control gives 0 or less, and Font rejects a non-positive size,
             // so 5 is used instead.
@@ -332,12 +332,12 @@ namespace PriviTo
 
                 Units[i].Font = new System.Drawing.Font("微软雅黑",
                     GetTextSize("测量温度", Units[i].Width, Units[i].Height) / 2, System.Drawing.FontStyle.Bold,
-                    ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), 134);
+                    System.Drawing.GraphicsUnit.Point, 134);
     
                 Values[i].Font = new System.Drawing.Font("微软雅黑",
                     GetTextSize("-299.9999", Values[i].Height * 6, Values[i].Height) ,
                     System.Drawing.FontStyle.Bold,
-                    ((System.Drawing.GraphicsUnit)(System.Drawing.GraphicsUnit.Point)), 134);
+                    System.Drawing.GraphicsUnit.Point, 134);
                 oldUnit.Dispose();
                 oldValue.Dispose();
 

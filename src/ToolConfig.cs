@@ -266,11 +266,11 @@ namespace PriviTo
 
                 // The name and unit label heights scale with App.NameFontSize, so larger name
                 // fonts are not clipped. A size of 10 gives a unit label of 20 and a title of 42.
-                Units[i].Height = (int)(App.NameFontSize*2);
-                Titles[i].Height = (int)(App.NameFontSize *4+2);
+                Units[i].Height = App.NameFontSize * 2;
+                Titles[i].Height = App.NameFontSize * 4 + 2;
 
                 Units[i].Font = new System.Drawing.Font("微软雅黑", App.NameFontSize, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-                Titles[i].Font = new System.Drawing.Font("微软雅黑", (float)App.NameFontSize, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                Titles[i].Font = new System.Drawing.Font("微软雅黑", App.NameFontSize, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
 
                 ((System.ComponentModel.ISupportInitialize)(this.Chart[i])).EndInit();
                 this.Meter[i].ResumeLayout();
@@ -651,11 +651,11 @@ namespace PriviTo
                     this.Chart[i].BackColor = System.Drawing.Color.FromArgb(App.CColor);
                 }
 
-                Units[i].Height = (int)(App.NameFontSize * 2);
-                Titles[i].Height = (int)(App.NameFontSize * 4+2);
+                Units[i].Height = App.NameFontSize * 2;
+                Titles[i].Height = App.NameFontSize * 4 + 2;
 
                 Units[i].Font = new System.Drawing.Font("微软雅黑", App.NameFontSize, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-                Titles[i].Font = new System.Drawing.Font("微软雅黑", (float)App.NameFontSize, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                Titles[i].Font = new System.Drawing.Font("微软雅黑", App.NameFontSize, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             }
         }
 

@@ -316,11 +316,11 @@ namespace PriviTo
                                 // real reading.
                                 if (j == 0)
                                 {
-                                    ChartMain.Series[i].Points.AddXY(mStartime.AddSeconds((double)((long)(App.m_UpdataTime[j] / 60) * 60)), ParmValue);
+                                    ChartMain.Series[i].Points.AddXY(mStartime.AddSeconds(App.m_UpdataTime[j] / 60 * 60), ParmValue);
                                     StartTime = App.m_UpdataTime[j];
                                 }
                                 EndTime = App.m_UpdataTime[j];
-                                ChartMain.Series[i].Points.AddXY(mStartime.AddSeconds((double)App.m_UpdataTime[j]), ParmValue);
+                                ChartMain.Series[i].Points.AddXY(mStartime.AddSeconds(App.m_UpdataTime[j]), ParmValue);
                                 if (MaxParmValue < ParmValue)
                                 {
                                     MaxParmValue = ParmValue;
@@ -341,11 +341,11 @@ namespace PriviTo
                             {
                                 if (j == App.m_StartPos)
                                 {
-                                    ChartMain.Series[i].Points.AddXY(mStartime.AddSeconds((double)((long)(App.m_UpdataTime[j]/60) *60)), ParmValue);
+                                    ChartMain.Series[i].Points.AddXY(mStartime.AddSeconds(App.m_UpdataTime[j] / 60 * 60), ParmValue);
                                     StartTime = App.m_UpdataTime[j];
                                 }
                                 EndTime = App.m_UpdataTime[j];
-                                ChartMain.Series[i].Points.AddXY(mStartime.AddSeconds((double)App.m_UpdataTime[j]), ParmValue);
+                                ChartMain.Series[i].Points.AddXY(mStartime.AddSeconds(App.m_UpdataTime[j]), ParmValue);
                                 if (MaxParmValue < ParmValue)
                                 {
                                     MaxParmValue = ParmValue;
@@ -363,7 +363,7 @@ namespace PriviTo
                             if (ParmValue < 30000 && App.m_UpdataTime[j] != 0 && App.m_Hard[m_SelectHard].ErrorNum < 8)
                             {
 
-                                ChartMain.Series[i].Points.AddXY(mStartime.AddSeconds((double)App.m_UpdataTime[j]), ParmValue);
+                                ChartMain.Series[i].Points.AddXY(mStartime.AddSeconds(App.m_UpdataTime[j]), ParmValue);
                                 EndTime = App.m_UpdataTime[j];
                                 if (MaxParmValue < ParmValue)
                                 {
@@ -409,9 +409,9 @@ namespace PriviTo
                 {
                     case 0:
                         {
-                            String Text1 = "开始时间:" + mStartime.AddSeconds((double)StartTime).ToString();
+                            String Text1 = "开始时间:" + mStartime.AddSeconds(StartTime).ToString();
                             Text1 += " 结束时间:";
-                            Text1 += mStartime.AddSeconds((double)EndTime).ToString();
+                            Text1 += mStartime.AddSeconds(EndTime).ToString();
                             Text1 += " 最大值:";
                             Text1 += MaxParmValue.ToString("0.000");
                             Text1 += " 最小值:";
@@ -421,9 +421,9 @@ namespace PriviTo
                         break;
                     case 1:
                         {
-                            String Text1 = "開始時間:" + mStartime.AddSeconds((double)StartTime).ToString();
+                            String Text1 = "開始時間:" + mStartime.AddSeconds(StartTime).ToString();
                             Text1 += " 結束時間:";
-                            Text1 += mStartime.AddSeconds((double)EndTime).ToString();
+                            Text1 += mStartime.AddSeconds(EndTime).ToString();
                             Text1 += " 最大值:";
                             Text1 += MaxParmValue.ToString("0.000");
                             Text1 += " 最小值:";
@@ -433,9 +433,9 @@ namespace PriviTo
                         break;
                     case 2:
                         {
-                            String Text1 = "Start time:" + mStartime.AddSeconds((double)StartTime).ToString();
+                            String Text1 = "Start time:" + mStartime.AddSeconds(StartTime).ToString();
                             Text1 += " End time:";
-                            Text1 += mStartime.AddSeconds((double)EndTime).ToString();
+                            Text1 += mStartime.AddSeconds(EndTime).ToString();
                             Text1 += " Max:";
                             Text1 += MaxParmValue.ToString("0.000");
                             Text1 += " Minimum:";

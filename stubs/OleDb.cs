@@ -129,7 +129,7 @@ namespace System.Data.OleDb
         {
             object v = reader.GetValue(i);
             // An AutoNumber (INTEGER PRIMARY KEY) comes back from SQLite as Int64; Jet gives Int32.
-            return v is long ? (object)(int)(long)v : v;
+            return v is long ? (int)(long)v : v;
         }
 
         public string GetString(int i)
