@@ -160,13 +160,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
             if (xMax == xMin) xMax = xMin + 1;
 
             Brush text = new SolidBrush(ForeColor);
-            string top1 = yMax.ToString("0.##"), bottom1 = yMin.ToString("0.##"), first = XLabel(xMin), last = XLabel(xMax);
-            int left = Math.Min(Width / 4, (int)Math.Max(g.MeasureString(top1, Font).Width, g.MeasureString(bottom1, Font).Width) + 4);
+            string yMaxLabel = yMax.ToString("0.##"), yMinLabel = yMin.ToString("0.##"), first = XLabel(xMin), last = XLabel(xMax);
+            int left = Math.Min(Width / 4, (int)Math.Max(g.MeasureString(yMaxLabel, Font).Width, g.MeasureString(yMinLabel, Font).Width) + 4);
             bool xLabels = Height - top > 4 * Font.Height && 2 * g.MeasureString(last, Font).Width + 10 < Width - left;
             Rectangle plot = new Rectangle(left, top + 4, Math.Max(1, Width - left - 8), Math.Max(1, Height - top - 8 - (xLabels ? Font.Height + 4 : 0)));
             g.DrawRectangle(Pens.Gray, plot);
-            g.DrawString(top1, Font, text, 2, plot.Top);
-            g.DrawString(bottom1, Font, text, 2, plot.Bottom - Font.Height);
+            g.DrawString(yMaxLabel, Font, text, 2, plot.Top);
+            g.DrawString(yMinLabel, Font, text, 2, plot.Bottom - Font.Height);
             if (xLabels)
             {
                 g.DrawString(first, Font, text, plot.Left, plot.Bottom + 4);
